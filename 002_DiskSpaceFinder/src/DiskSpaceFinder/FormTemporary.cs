@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace DiskSpaceFinder
+{
+    public partial class FormTemporary : Form
+    {
+        public FormTemporary()
+        {
+            InitializeComponent();
+        }
+    }
+}
