@@ -339,7 +339,7 @@ public class C_Functions
     else return defaultValue;
   }
 
-  public static string GetUserValueString(string valueName, string defaultValue)
+  public static string GetUserValueString(string valueName, string defaultValue = null)
   {
     string s = defaultValue;
     object o = GetUserValue(valueName, defaultValue);

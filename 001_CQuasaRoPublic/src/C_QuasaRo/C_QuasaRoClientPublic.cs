@@ -551,7 +551,7 @@ namespace C_QuasaRo
             return false;
         }
 
-        public object DoMethod(string methodName, object[] parameters)
+        public object DoMethod(string methodName, params object[] parameters)
         {
             QuasaRoDll.SetTick(DateTime.Now.Ticks, 1);
 

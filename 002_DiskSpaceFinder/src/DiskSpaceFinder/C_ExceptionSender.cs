@@ -352,7 +352,7 @@ namespace DiskSpaceFinder
       return System.IO.Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location);
     }
 
-    public static string GetUserValueString(string valueName, string defaultValue)
+    public static string GetUserValueString(string valueName, string defaultValue = null)
     {
       string s = defaultValue;
       object o = GetUserValue(valueName, defaultValue);

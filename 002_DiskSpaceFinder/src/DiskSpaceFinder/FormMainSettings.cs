@@ -134,9 +134,9 @@ namespace DiskSpaceFinder
         }
 
         /// <summary>
-        /// Runs the update check, then reports by status: NoConnection, Version and IsUpdated show
-        /// a message; UpdatedInstall and UpdatedLicense return silently; NoneUpdated, Cancel and
-        /// any other status show nothing.
+        /// Runs the update check, then reports by status: NotConnected, IsNewest and
+        /// IsCurrentVersion show a message; Interrupted, Undefined (postponed) and any other
+        /// status show nothing.
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
@@ -144,21 +144,18 @@ namespace DiskSpaceFinder
             switch (Program.FormMain.c_UpdateProgram.UpdateStatus)
             {
 
-                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.NoConnection:
+                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.NotConnected:
                     MessageBox.Show(Properties.Resources.UpdateNoConnection);
                     break;
 
-                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.UpdatedInstall:
-                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.UpdatedLicense:
-                    return;
-                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.NoneUpdated:
+                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.Interrupted:
                     break;
 
-                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.Cancel:
+                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.Undefined:
                     break;
 
-                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.Version:
-                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.IsUpdated:
+                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.IsNewest:
+                case C_QuasaRoPublic.C_UpdateProgram.UpdateStatEnum.IsCurrentVersion:
                     MessageBox.Show(Properties.Resources.UpdateIsUpdated);
                     break;
             }
