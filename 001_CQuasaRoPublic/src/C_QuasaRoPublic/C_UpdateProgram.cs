@@ -29,7 +29,7 @@ namespace C_QuasaRoPublic
         #region "Declarations"
 
         private string _wordSize = "4";
-        private string _installPath = Path.GetTempPath() + "EvraLia\\Download\\Update\\" + Application.ProductName;
+        private string _installPath = Path.Combine(Path.GetTempPath(), "EvraLia", "Download", "Update", Application.ProductName);
         private string _xmlFileName = "Update.Xml";
         private List<string> _urlList = new List<string>() { "https://www.evralia.com/update.xml", "https://www.evralia.com/update/update.xml", "http://www.evralia.com/update.xml", "http://www.evralia.com/update/update.xml" };
         private const int _connectiosCount = 8;
@@ -633,7 +633,7 @@ namespace C_QuasaRoPublic
         /// <param name="fileName">Name of the file.</param>
         private void DownloadInstaller(string sourceUrl, string fileName)
         {
-            DownloadFile(sourceUrl, _installPath + "\\" + fileName);
+            DownloadFile(sourceUrl, _installPath + Path.DirectorySeparatorChar + fileName);
         }
 
         /// <summary>
@@ -712,7 +712,7 @@ namespace C_QuasaRoPublic
             catch { }
 
             OnDownloadCompleted += new AsyncCompletedEventHandler(C_UpdateProgram_OnDownloadCompletedXml);
-            DownloadFile(url, _installPath + "\\" + _xmlFileName);
+            DownloadFile(url, _installPath + Path.DirectorySeparatorChar + _xmlFileName);
             if (_dsUpdate != null && _dsUpdate.Tables.Count > 0)
             {
                 return _dsUpdate.Tables[0];
@@ -735,7 +735,7 @@ namespace C_QuasaRoPublic
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.DtdProcessing = DtdProcessing.Prohibit;
                 settings.XmlResolver = null;
-                using (XmlReader reader = XmlReader.Create(_installPath + "\\" + _xmlFileName, settings))
+                using (XmlReader reader = XmlReader.Create(_installPath + Path.DirectorySeparatorChar + _xmlFileName, settings))
                 {
                     _dsUpdate.ReadXml(reader);
                 }
@@ -1319,7 +1319,7 @@ namespace C_QuasaRoPublic
                         break;
                     }
 
-                    if( DownloadFile(url, targetDir + "\\" + Path.GetFileName(url)))
+                    if( DownloadFile(url, targetDir + Path.DirectorySeparatorChar + Path.GetFileName(url)))
                     {
                         DownloadFileIsOk = true;
 
@@ -1349,7 +1349,7 @@ namespace C_QuasaRoPublic
             string fileName = Global_FunLib.GetFieldValueString(_currentRow, "Run");
             if (fileName != null)
             {
-                string filePath = _installPath + "\\" + fileName;
+                string filePath = _installPath + Path.DirectorySeparatorChar + fileName;
                 if (File.Exists(filePath))
                 {
                     try
