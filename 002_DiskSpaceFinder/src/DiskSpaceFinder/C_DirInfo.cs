@@ -91,7 +91,7 @@ namespace DiskSpaceFinder
       }
 
       /// <summary>
-      /// Joins names from this node up to the root with backslashes; with a root named D:\Data, a
+      /// Joins names from this node up to the root with the directory separator; with a root named D:\Data, a
       /// child Photos and a grandchild 2019, the grandchild gives D:\Data\Photos\2019. The result
       /// is absolute only when the root's Name was set to a full path.
       /// </summary>
@@ -100,7 +100,7 @@ namespace DiskSpaceFinder
                 string result = _name;
                 C_DirInfo d = this;
                 while (d.Parent != null) { 
-                     result = d.Parent.Name + @"\" + result;
+                     result = d.Parent.Name + Path.DirectorySeparatorChar + result;
                     d = d.Parent;
                 }
                 return result;

@@ -369,10 +369,10 @@ namespace DiskSpaceFinder
                 return (_rootInfo);
 
 
-            string[] parts = searchPath.Split('\\');
+            string[] parts = searchPath.TrimStart(Path.DirectorySeparatorChar).Split(Path.DirectorySeparatorChar);
             bool lastIndex = false;
             C_DirInfo folder1 = _rootInfo;
-            string[] rootParts = _rootInfo.FullPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] rootParts = _rootInfo.FullPath.Split(new char[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
             int partIndex1 = rootParts.Length;
 
             while (partIndex1 < parts.Length)
@@ -467,7 +467,7 @@ namespace DiskSpaceFinder
                         if (string.IsNullOrEmpty(ext))
                             ext = ".";
                         string extMask = "*" + ext;
-                        string filesPath = rootFolder + "\\" + extMask;
+                        string filesPath = rootFolder + Path.DirectorySeparatorChar + extMask;
 
 
                         FindFilesAsyn(filesPath, _scanMode);
@@ -771,7 +771,7 @@ namespace DiskSpaceFinder
                     DataRowView rowFolder = bindingSourceFolders.Current as DataRowView;
                     if (rowFolder != null)
                     {
-                        folderPath = CurrentFolder.FullPath + "\\" + Global_Fun.GetFieldValueString(rowFolder, "Name");
+                        folderPath = CurrentFolder.FullPath + Path.DirectorySeparatorChar + Global_Fun.GetFieldValueString(rowFolder, "Name");
                     }
 
 
@@ -808,7 +808,7 @@ namespace DiskSpaceFinder
 
 
                             IsBusy = true;
-                            C_FilesData fileData = new C_FilesData(folderPath + "\\" + fileMask, (long)numericUpDownFileSizeLimit.Value, this._scanMode);
+                            C_FilesData fileData = new C_FilesData(folderPath + Path.DirectorySeparatorChar + fileMask, (long)numericUpDownFileSizeLimit.Value, this._scanMode);
 
                             SetCursor(Cursors.WaitCursor);
                             backgroundWorkerFiles.RunWorkerAsync(fileData);
@@ -817,7 +817,7 @@ namespace DiskSpaceFinder
                     }
                     else
                     {
-                        this._pathFiles = folderPath + "\\" + fileMask;
+                        this._pathFiles = folderPath + Path.DirectorySeparatorChar + fileMask;
                         Cancel = true;
                     }
 
@@ -938,10 +938,10 @@ namespace DiskSpaceFinder
 
 
 
-                        string filePath = folderPath.TrimEnd(new char[] { '\\' }) + "\\" + fileName;
+                        string filePath = folderPath.TrimEnd(new char[] { Path.DirectorySeparatorChar }) + Path.DirectorySeparatorChar + fileName;
                         if (fileName == ".")
                             filePath = folderPath;
-                        string filePathTo = toFolderPath + "\\" + fileName;
+                        string filePathTo = toFolderPath + Path.DirectorySeparatorChar + fileName;
 
 
 
@@ -1128,7 +1128,7 @@ namespace DiskSpaceFinder
             if (OnFilePosChanged != null)
             {
                 DataRowView row = bindingSourceFiles.Current as DataRowView;
-                C_FilePosArg args = new C_FilePosArg(Global_Fun.GetFieldValueString(row, "Folder") + "\\" + Global_Fun.GetFieldValueString(row, "Name"));
+                C_FilePosArg args = new C_FilePosArg(Global_Fun.GetFieldValueString(row, "Folder") + Path.DirectorySeparatorChar + Global_Fun.GetFieldValueString(row, "Name"));
                 this.OnFilePosChanged(sender, args);
 
             }
@@ -1554,7 +1554,7 @@ namespace DiskSpaceFinder
                     }
                 }
                 DataRowView filePath = this.bindingSourceFiles.Current as DataRowView;
-                string path = Global_Fun.GetFieldValueString(filePath, "Folder") + "\\" + Global_Fun.GetFieldValueString(filePath, "Name");
+                string path = Global_Fun.GetFieldValueString(filePath, "Folder") + Path.DirectorySeparatorChar + Global_Fun.GetFieldValueString(filePath, "Name");
                 System.Diagnostics.Process.Start(path);
             }
             catch

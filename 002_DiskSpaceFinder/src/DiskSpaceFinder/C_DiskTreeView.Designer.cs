@@ -46,6 +46,7 @@ namespace DiskSpaceFinder
             this.ImageIndex = 0;
             this.ImageList = this.imageListFolder;
             this.LineColor = System.Drawing.Color.Black;
+            this.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
             this.SelectedImageIndex = 0;
             this.AfterExpand += new System.Windows.Forms.TreeViewEventHandler(this.C_DiskTreeView_AfterExpand);
             this.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.C_DiskTreeView_AfterSelect);

@@ -86,13 +86,13 @@ namespace DiskSpaceFinder
                 try
                 {
                     Nodes.Clear();
-                    // Trailing backslashes are dropped for the node text, and one is added back
+                    // Trailing separators are dropped for the node text, and one is added back
                     // for the DirectoryInfo because a bare drive such as C: would mean that
                     // drive's current folder. For example, C:\ gives the text C: and the directory
                     // C:\.
-                    path = path.TrimEnd(new char[] { '\\' });
+                    path = path.TrimEnd(new char[] { Path.DirectorySeparatorChar });
                     TreeNode node = new TreeNode(path);
-                    DirectoryInfo directoryInfo = new DirectoryInfo(path + "\\");
+                    DirectoryInfo directoryInfo = new DirectoryInfo(path + Path.DirectorySeparatorChar);
                     node.Tag = directoryInfo;
                     Nodes.Add(node);
                     // Selecting the new root raises AfterSelect, which sets _selectedDir and fires
@@ -202,10 +202,10 @@ namespace DiskSpaceFinder
             try
             {
                 SuspendLayout();
-                // The path is split on backslashes and rebuilt step by step. For C:\Data\Logs the
+                // The path is split on directory separators and rebuilt step by step. For C:\Data\Logs the
                 // parts are C:, Data and Logs, which build C:, then C:\Data, then C:\Data\Logs. A
                 // null path throws here, and the method returns null.
-                string[] parts = path.Split(new char[] { '\\' });
+                string[] parts = path.Split(new char[] { Path.DirectorySeparatorChar });
                 bool first = true;
                 string str = null;
                 foreach (string part in parts)
@@ -213,7 +213,7 @@ namespace DiskSpaceFinder
                     try
                     {
                         if (!first)
-                            str += "\\";
+                            str += Path.DirectorySeparatorChar;
                         str += part;
 
                         if (first)
@@ -227,7 +227,7 @@ namespace DiskSpaceFinder
                             {
                                 foreach (TreeNode node1 in node.Nodes)
                                 {																			
-                                    // FullPath joins node texts with the tree's backslash
+                                    // FullPath joins node texts with the tree's directory
                                     // separator, so a child matches when it equals the rebuilt
                                     // path. If no child matches, node stays at the parent.
                                     if (node1.FullPath == str)

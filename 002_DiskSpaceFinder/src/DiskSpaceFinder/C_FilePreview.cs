@@ -69,6 +69,9 @@ namespace DiskSpaceFinder
       }
     }
 
+    // Mono's WebBrowser has no engine and stays busy for ever, so the waits below are skipped there.
+    private static readonly bool _noBrowserEngine = Type.GetType("Mono.Runtime") != null;
+
     /// <summary>
     /// Gets or sets the file path to show in the web browser
     /// </summary>
@@ -86,7 +89,7 @@ namespace DiskSpaceFinder
           webBrowser.Stop();
           // Pumps messages until the stopped browser is idle, so that Navigate does not start
           // while the old load is still running.
-          while (webBrowser.IsBusy)
+          while (webBrowser.IsBusy && !_noBrowserEngine)
           {
             Application.DoEvents();
           }
@@ -258,7 +261,7 @@ namespace DiskSpaceFinder
       if (webBrowser.IsBusy)
       {
         webBrowser.Stop();
-        while (webBrowser.IsBusy)
+        while (webBrowser.IsBusy && !_noBrowserEngine)
         {
           Application.DoEvents();
         }

@@ -55,7 +55,7 @@ namespace DiskSpaceFinder
 
                 if (comboBoxDisk.Items.Count > 0)
                 {
-                    string rootDisk = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
+                    string rootDisk = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar);
                     comboBoxDisk.Text = rootDisk;
                 }
 
@@ -65,6 +65,7 @@ namespace DiskSpaceFinder
 
 
                 c_DiskInfoControl1.DirFinder.OnCompleted += DirFinder_OnCompleted;
+                OnCommandCounter += c_DiskInfoControl1_OnCommandCounter;
 
                 object counter = LoadCounter();
                 if (counter == null)
