@@ -1,0 +1,41 @@
+using System;
+using System.Data;
+using System.IO;
+using C_QuasaRo;
+using C_QuasaRoPublic;
+using Xunit;
+
+namespace DiskSpaceFinder.Tests
+{
+    public class AdwordsTests
+    {
+        [Fact]
+        public void SynchronizeAdwords_KeepsTheRowsForThisProductAndDate()
+        {
+            var client = new C_QuasaRoClientPublic(this, "DSFA,DSFB", "http://www.evralia.example/");
+            string folder = Path.Combine(Path.GetTempPath(), "dsf-ads-" + Guid.NewGuid().ToString("N"));
+            var table = new DataTable("ROW");
+            foreach (string column in new[] { "Name", "Url", "Files", "ApplicationCode", "LicenseType", "VersionFrom", "VersionTo", "DateFrom", "DateTo", "Language", "Country", "Enabled" })
+                table.Columns.Add(column);
+            string yesterday = DateTime.Now.AddDays(-1).ToString("yyyyMMddhhmmss");
+            string tomorrow = DateTime.Now.AddDays(1).ToString("yyyyMMddhhmmss");
+            table.Rows.Add("current", "http://ads.example", null, ",DSFA,", "", "", "", yesterday, tomorrow, "", "", "True");
+            table.Rows.Add("otherProduct", "http://ads.example", null, ",XYZ,", "", "", "", yesterday, tomorrow, "", "", "True");
+            table.Rows.Add("expired", "http://ads.example", null, ",DSFA,", "", "", "", "20000101000000", "20000201000000", "", "", "True");
+            table.Rows.Add("disabled", "http://ads.example", null, ",DSFA,", "", "", "", yesterday, tomorrow, "", "", "False");
+            var dataSet = new DataSet("DATASET");
+            dataSet.Tables.Add(table);
+
+            using (var adwords = new C_Adwords())
+            {
+                adwords.StatValue = new C_AppInfo(this, client).StatValue;
+                Assert.True(adwords.SynchronizeAdwords(dataSet, folder, false));
+            }
+
+            DataView view = table.DefaultView;
+            Assert.Equal(1, view.Count);
+            Assert.Equal("current", view[0]["Name"]);
+            Directory.Delete(folder, true);
+        }
+    }
+}
