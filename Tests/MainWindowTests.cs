@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DiskSpaceFinder.Tests
+{
+    public class MainWindowTests
+    {
+        public MainWindowTests()
+        {
+            Ui.UseFormsContext();
+        }
+
+        [Fact]
+        public void MainWindow_OpensWithDrivesScanModesAndPreviewModes()
+        {
+            using (var form = new FormMain())
+            {
+                form.Show();
+                Application.DoEvents();
+
+                Assert.True(Ui.Field<ComboBox>(form, "comboBoxDisk").Items.Count > 0);
+                Assert.Equal(4, Ui.Field<ComboBox>(form, "comboBoxScanMode").Items.Count);
+                Assert.Equal(3, Ui.Field<ComboBox>(form, "comboBoxPreview").Items.Count);
+                Assert.True(Ui.Field<ComboBox>(form, "comboBoxSpecialFolder").Items.Count > 1);
+                Assert.NotNull(Ui.Field<C_DiskTreeView>(form, "c_DiskTreeView1").TopNode);
+            }
+        }
+
+        [Fact]
+        public void Scan_CountsTowardsTheTrialAndTheCountSurvivesANewWindow()
+        {
+            using (var folder = new TestFolder())
+            {
+                long before;
+                using (var form = new FormMain())
+                {
+                    form.Show();
+                    before = Ui.Field<C_Counter>(form, "_counter").ScanCount;
+                    Ui.Field<Label>(form, "labelPath").Text = folder.Root;
+                    Ui.Call(form, "Scan");
+                    var info = Ui.Field<C_DiskInfoControl>(form, "c_DiskInfoControl1");
+                    Ui.PumpUntil(() => !info.DirFinder.IsBusy && info.CurrentFolder != null);
+                    Assert.Equal("Rescan", Ui.Field<Button>(form, "buttonRun").Text);
+                }
+                using (var form = new FormMain())
+                {
+                    Assert.Equal(before + 1, Ui.Field<C_Counter>(form, "_counter").ScanCount);
+                }
+            }
+        }
+    }
+}
