@@ -224,7 +224,7 @@ namespace DiskSpaceFinder
                     foreach (C_DirInfo subDir in _rootInfo.SubDir.Values)
                     {
 
-                        labelScaned.Text = string.Format(_showFolderFormat, subDir.Name);
+                        labelScaned.Text = string.Format(_showFolderFormat, subDir.Name, subDir.Size, subDir.Size, subDir.Date);
 
                         DataRow subDirRow = CreateDirRow(subDir, tabFolders);
                         tabFolders.Rows.Add(subDirRow);
@@ -293,7 +293,7 @@ namespace DiskSpaceFinder
                 if (_rootInfo != null)
                     foreach (C_FileTypeInfo extInfo in _rootInfo.FileTypes.Values)
                     {
-                        labelScaned.Text = string.Format(_showExtensionFormat, extInfo.FileExtension);
+                        labelScaned.Text = string.Format(_showExtensionFormat, extInfo.FileExtension, extInfo.FilesCount, extInfo.Size * 100 / Math.Max(_rootInfo.Size, 1), extInfo.Size);
 
                         DataRow row = tab.NewRow();
                         row["Name"] = extInfo.FileExtension;
@@ -549,7 +549,7 @@ namespace DiskSpaceFinder
                     if (this.backgroundWorkerFiles.CancellationPending)
                         return;
                     //files
-                    files1 = dirInfo.GetFiles(searchPatern);
+                    files1 = Path.DirectorySeparatorChar == '\\' ? dirInfo.GetFiles(searchPatern) : Array.FindAll(dirInfo.GetFiles(), f => IsMaskMatch(f.Name, searchPatern));
                     C_FilesInfo info = new C_FilesInfo(dirInfo.FullName, files1.Length, 0);
                     this.backgroundWorkerFiles.ReportProgress((int)info.Percent, info);
 
@@ -840,6 +840,15 @@ namespace DiskSpaceFinder
 
 
 
+
+        /// <summary>
+        /// Matches a file mask as Windows does, ignoring case, where the file system compares names
+        /// case-sensitively.
+        /// </summary>
+        private static bool IsMaskMatch(string name, string mask)
+        {
+            return mask == "*.*" || System.Text.RegularExpressions.Regex.IsMatch(name, "^" + System.Text.RegularExpressions.Regex.Escape(mask).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
 
         #region DoGetFiles
         private void DoGetFiles(object sender, DoWorkEventArgs e)
