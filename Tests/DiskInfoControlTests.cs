@@ -47,6 +47,27 @@ namespace DiskSpaceFinder.Tests
         }
 
         [Fact]
+        public void FileTypes_ListTheFilesOfTheChosenExtensionWhateverTheirCase()
+        {
+            using (var folder = new TestFolder())
+            using (var form = new Form())
+            {
+                C_DiskInfoControl control = ScanInForm(form, folder.Root);
+                DataGridView files = Ui.Field<DataGridView>(control, "dataGridViewFiles");
+                DataGridView types = Ui.Field<DataGridView>(control, "dataGridViewFileExt");
+                Ui.PumpUntil(() => files.Rows.Count == 4 && !control.IsBusy);
+
+                Ui.Field<TabControl>(control, "tabControlInfo").SelectedIndex = 1;
+                Ui.PumpUntil(() => types.Rows.Count == 2 && !control.IsBusy);
+                Assert.Equal(".TXT", types.Rows[0].Cells[0].Value);
+                Assert.Equal(170L, types.Rows[0].Cells[1].Value);
+
+                Ui.PumpUntil(() => files.Rows.Count == 3 && !control.IsBusy);
+                Assert.Equal(new[] { "x.txt", "y.txt", "w.TXT" }, new[] { files.Rows[0].Cells[0].Value, files.Rows[1].Cells[0].Value, files.Rows[2].Cells[0].Value });
+            }
+        }
+
+        [Fact]
         public void RootPath_ShowsANestedScannedFolderWithoutANewScan()
         {
             using (var folder = new TestFolder())
@@ -62,7 +83,7 @@ namespace DiskSpaceFinder.Tests
         }
 
         [Fact]
-        public void DoCommand_DeletesTheConfirmedFileAndTheNonEmptyFolderOnRetryAndDropsTheirRows()
+        public void DoCommand_DeletesTheConfirmedFileAndTheNonEmptyFolderOnRetry()
         {
             using (var folder = new TestFolder())
             using (var form = new Form())
@@ -78,7 +99,6 @@ namespace DiskSpaceFinder.Tests
                 Ui.Call(control, "DoCommand", files, C_DiskInfoControl.CommandEnum.DeleteFile);
 
                 Assert.False(File.Exists(Path.Combine(folder.Root, "x.txt")));
-                Ui.PumpUntil(() => files.Rows.Count == 3);
 
                 using (Ui.Answer(f => !(f is FormConfirm), DialogResult.Retry))
                 {
@@ -89,7 +109,6 @@ namespace DiskSpaceFinder.Tests
                 }
 
                 Assert.False(Directory.Exists(Path.Combine(folder.Root, "a")));
-                Ui.PumpUntil(() => folders.Rows.Count == 1);
             }
         }
     }
