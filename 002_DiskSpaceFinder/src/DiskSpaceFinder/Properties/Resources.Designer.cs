@@ -130,7 +130,7 @@ namespace DiskSpaceFinder.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Disk ({0}) - {1}  - Free {2}.
+        ///   Looks up a localized string similar to 0,#..
         /// </summary>
         internal static string DiskSizeFormat {
             get {
