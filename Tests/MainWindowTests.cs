@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using Microsoft.Win32;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +27,33 @@ namespace DiskSpaceFinder.Tests
                 Assert.Equal(3, Ui.Field<ComboBox>(form, "comboBoxPreview").Items.Count);
                 Assert.True(Ui.Field<ComboBox>(form, "comboBoxSpecialFolder").Items.Count > 1);
                 Assert.NotNull(Ui.Field<C_DiskTreeView>(form, "c_DiskTreeView1").TopNode);
+            }
+        }
+
+        [Fact]
+        public void MainWindow_OpensWhereItsPlaceWasSaved()
+        {
+            using (RegistryKey saved = Registry.CurrentUser.CreateSubKey(@"Software\EvraLia\DiskSpaceFinder\Controls\FormMain"))
+            {
+                object left = saved.GetValue("Left"), top = saved.GetValue("Top");
+                saved.SetValue("Left", 130);
+                saved.SetValue("Top", 70);
+                saved.Flush();
+                Process program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DiskSpaceFinder.exe") + "\"") { UseShellExecute = false });
+                Process search = Process.Start(new ProcessStartInfo("xdotool", "search --sync --onlyvisible --name \"^Disk Space Finder$\" getwindowgeometry --shell") { UseShellExecute = false, RedirectStandardOutput = true });
+                try
+                {
+                    var geometry = search.StandardOutput.ReadToEndAsync();
+                    Assert.True(geometry.Wait(60000), "the main window did not open");
+                    Assert.Contains("X=130\nY=70\n", geometry.Result);
+                }
+                finally
+                {
+                    try { search.Kill(); } catch { }
+                    try { program.Kill(); } catch { }
+                    if (left == null) saved.DeleteValue("Left", false); else saved.SetValue("Left", left);
+                    if (top == null) saved.DeleteValue("Top", false); else saved.SetValue("Top", top);
+                }
             }
         }
 
