@@ -1112,7 +1112,7 @@ namespace C_QuasaRoPublic
                 }
                 catch { }
 
-                if (!userNo | !newestVersion && askForDownload)
+                if (!userNo & !newestVersion && askForDownload)
                 {
                     string descriptionUrl = null;
                     try
@@ -1189,7 +1189,7 @@ namespace C_QuasaRoPublic
                 }
                 else
                 {
-                    if (!userNo | newestVersion)
+                    if (!userNo & !newestVersion)
                     {
                         if (OnUpdateRequired != null)
                         {
