@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using Xunit;
@@ -39,17 +38,13 @@ namespace DiskSpaceFinder.Tests
                 saved.SetValue("Left", 130);
                 saved.SetValue("Top", 70);
                 saved.Flush();
-                Process program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DiskSpaceFinder.exe") + "\"") { UseShellExecute = false });
-                Process search = Process.Start(new ProcessStartInfo("xdotool", "search --sync --onlyvisible --name \"^Disk Space Finder$\" getwindowgeometry --shell") { UseShellExecute = false, RedirectStandardOutput = true });
+                Process program = Ui.StartProgram();
                 try
                 {
-                    var geometry = search.StandardOutput.ReadToEndAsync();
-                    Assert.True(geometry.Wait(60000), "the main window did not open");
-                    Assert.Contains("X=130\nY=70\n", geometry.Result);
+                    Assert.Contains("X=130\nY=70\n", Ui.Xdotool("search --sync --onlyvisible --name \"^Disk Space Finder$\" getwindowgeometry --shell"));
                 }
                 finally
                 {
-                    try { search.Kill(); } catch { }
                     try { program.Kill(); } catch { }
                     if (left == null) saved.DeleteValue("Left", false); else saved.SetValue("Left", left);
                     if (top == null) saved.DeleteValue("Top", false); else saved.SetValue("Top", top);

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -58,6 +60,59 @@ namespace DiskSpaceFinder.Tests
             };
             timer.Start();
             return timer;
+        }
+
+        /// <summary>
+        /// Starts the program's exe under mono, as a user does; a given proxy goes in http_proxy.
+        /// </summary>
+        public static Process StartProgram(Uri proxy = null)
+        {
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DiskSpaceFinder.exe") + "\"") { UseShellExecute = false };
+            if (proxy != null)
+                info.EnvironmentVariables["http_proxy"] = proxy.ToString();
+            return Process.Start(info);
+        }
+
+        /// <summary>
+        /// Runs xdotool and returns what it printed, failing when it gives no answer in time.
+        /// </summary>
+        public static string Xdotool(string arguments, int seconds = 60)
+        {
+            Process xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+            var output = xdotool.StandardOutput.ReadToEndAsync();
+            bool answered = output.Wait(seconds * 1000);
+            try { xdotool.Kill(); } catch { }
+            Assert.True(answered, "xdotool " + arguments + ": no answer");
+            return output.Result;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        private struct XClientMessageEvent
+        {
+            public int type;
+            public IntPtr serial;
+            public int send_event;
+            public IntPtr display, window, message_type;
+            public int format;
+            public IntPtr protocol;
+        }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11.so.6")] private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref XClientMessageEvent e);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Asks a window of another process to close, as its close button does: a WM_DELETE_WINDOW message.
+        /// </summary>
+        public static void CloseWindow(long window)
+        {
+            IntPtr display = XOpenDisplay(null);
+            var e = new XClientMessageEvent { type = 33, display = display, window = new IntPtr(window), format = 32 };
+            e.message_type = XInternAtom(display, "WM_PROTOCOLS", false);
+            e.protocol = XInternAtom(display, "WM_DELETE_WINDOW", false);
+            XSendEvent(display, e.window, false, IntPtr.Zero, ref e);
+            XCloseDisplay(display);
         }
     }
 }

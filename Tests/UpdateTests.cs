@@ -1,20 +1,35 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using C_QuasaRoPublic;
+using Microsoft.Win32;
 using Xunit;
 
 namespace DiskSpaceFinder.Tests
 {
     public class UpdateTests
     {
+        private static void Offer(LocalSite site, Version offered)
+        {
+            File.WriteAllText(Path.Combine(site.Folder, "update.xml"),
+                "<Update><Product><Enabled>true</Enabled><Status>true</Status><Word>4</Word><ProductCode>DSF</ProductCode>" +
+                "<Version>" + offered + "</Version><FrameworkVersion>4.0</FrameworkVersion><Message>{standard}</Message></Product></Update>");
+        }
+
+        private static Version NewerBuild()
+        {
+            Version running = new Version(Application.ProductVersion);
+            return new Version(running.Major, running.Minor, running.Build + 1, 0);
+        }
+
         private static C_UpdateProgram.UpdateStatEnum CheckAgainstOffer(Version offered)
         {
             using (var site = new LocalSite())
             {
-                File.WriteAllText(Path.Combine(site.Folder, "update.xml"),
-                    "<Update><Product><Enabled>true</Enabled><Status>true</Status><Word>4</Word><ProductCode>DSF</ProductCode>" +
-                    "<Version>" + offered + "</Version><FrameworkVersion>4.0</FrameworkVersion><Message>{standard}</Message></Product></Update>");
+                Offer(site, offered);
                 using (var updater = new C_UpdateProgram(null, "DSF", null))
                 {
                     return updater.CheckUpdate();
@@ -25,11 +40,38 @@ namespace DiskSpaceFinder.Tests
         [Fact]
         public void CheckUpdate_FindsANewerBuildOfTheRunningVersion()
         {
-            Version running = new Version(Application.ProductVersion);
-            Version newer = new Version(running.Major, running.Minor, running.Build + 1, 0);
+            Assert.Equal(C_UpdateProgram.UpdateStatEnum.NeedUpdate, CheckAgainstOffer(NewerBuild()));
+            Assert.Equal(C_UpdateProgram.UpdateStatEnum.IsCurrentVersion, CheckAgainstOffer(new Version(Application.ProductVersion)));
+        }
 
-            Assert.Equal(C_UpdateProgram.UpdateStatEnum.NeedUpdate, CheckAgainstOffer(newer));
-            Assert.Equal(C_UpdateProgram.UpdateStatEnum.IsCurrentVersion, CheckAgainstOffer(running));
+        [Fact]
+        public void AutoUpdate_AtStartOffersNothingWhilePostponedAndSkipped_AndTheWindowStillCloses()
+        {
+            Version offered = NewerBuild();
+            using (var site = new LocalSite())
+            using (RegistryKey settings = Registry.CurrentUser.CreateSubKey(@"Software\EvraLia\DiskSpaceFinder\Settings"))
+            {
+                Offer(site, offered);
+                object updateTime = settings.GetValue("UpdateTime"), blockedVersion = settings.GetValue("BlockedVersion");
+                settings.SetValue("UpdateTime", DateTime.Now.AddHours(1).ToString("yyyyMMddHHmmss"));
+                settings.SetValue("BlockedVersion", offered.ToString());
+                settings.Flush();
+                Process program = Ui.StartProgram(WebRequest.DefaultWebProxy.GetProxy(new Uri("http://www.evralia.com/")));
+                try
+                {
+                    string window = Ui.Xdotool("search --sync --onlyvisible --name \"^Disk Space Finder$\"").Split('\n')[0];
+                    Thread.Sleep(5000);
+                    Assert.Equal("", Ui.Xdotool("search --onlyvisible --name \"^Program update$\""));
+                    Ui.CloseWindow(long.Parse(window));
+                    Assert.True(program.WaitForExit(30000), "the main window did not close when asked");
+                }
+                finally
+                {
+                    try { program.Kill(); } catch { }
+                    if (updateTime == null) settings.DeleteValue("UpdateTime", false); else settings.SetValue("UpdateTime", updateTime);
+                    if (blockedVersion == null) settings.DeleteValue("BlockedVersion", false); else settings.SetValue("BlockedVersion", blockedVersion);
+                }
+            }
         }
 
         [Fact]
