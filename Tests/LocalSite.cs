@@ -15,6 +15,8 @@ namespace DiskSpaceFinder.Tests
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "dsf-site-" + Guid.NewGuid().ToString("N"));
         public string LogPath { get { return Path.Combine(Folder, "logerror.log"); } }
+        /// <summary>The server's address, as the program's http_proxy setting takes it.</summary>
+        public readonly Uri Proxy;
         private readonly Process _server;
         private readonly IWebProxy _previousProxy = WebRequest.DefaultWebProxy;
 
@@ -28,7 +30,8 @@ namespace DiskSpaceFinder.Tests
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SiteServer.exe");
             _server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"", exe, port, Folder, LogPath)) { UseShellExecute = false, RedirectStandardOutput = true });
             _server.StandardOutput.ReadLine();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            Proxy = new Uri("http://127.0.0.1:" + port);
+            WebRequest.DefaultWebProxy = new WebProxy(Proxy);
         }
 
         public void Dispose()

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using C_QuasaRoPublic;
@@ -56,7 +55,7 @@ namespace DiskSpaceFinder.Tests
                 settings.SetValue("UpdateTime", DateTime.Now.AddHours(1).ToString("yyyyMMddHHmmss"));
                 settings.SetValue("BlockedVersion", offered.ToString());
                 settings.Flush();
-                Process program = Ui.StartProgram(WebRequest.DefaultWebProxy.GetProxy(new Uri("http://www.evralia.com/")));
+                Process program = Ui.StartProgram(site.Proxy);
                 try
                 {
                     string window = Ui.Xdotool("search --sync --onlyvisible --name \"^Disk Space Finder$\"").Split('\n')[0];
