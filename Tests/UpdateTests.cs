@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using C_QuasaRoPublic;
@@ -41,6 +43,70 @@ namespace DiskSpaceFinder.Tests
         {
             Assert.Equal(C_UpdateProgram.UpdateStatEnum.NeedUpdate, CheckAgainstOffer(NewerBuild()));
             Assert.Equal(C_UpdateProgram.UpdateStatEnum.IsCurrentVersion, CheckAgainstOffer(new Version(Application.ProductVersion)));
+        }
+
+        [Fact]
+        public void CheckUpdate_OffersNoMinorUpdateFromAnOlderMajorVersion()
+        {
+            Version running = new Version(Application.ProductVersion);
+            using (var site = new LocalSite())
+            {
+                Offer(site, new Version(running.Major - 1, running.Minor + 1, 0, 0));
+                using (var updater = new C_UpdateProgram(null, "DSF", null))
+                {
+                    Assert.Equal(C_UpdateProgram.UpdateStatEnum.IsNewest, updater.CheckUpdate());
+                    Assert.False(updater.MinorUpdateAvailable);
+                }
+            }
+        }
+
+        [Fact]
+        public void CheckUpdate_ReadsTheListThroughTheSystemProxyWhenTheDirectTryFails()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            string httpProxy = Environment.GetEnvironmentVariable("http_proxy");
+            using (var site = new LocalSite())
+            {
+                Offer(site, NewerBuild());
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + closedPort);
+                Environment.SetEnvironmentVariable("http_proxy", site.Proxy.ToString());
+                try
+                {
+                    using (var updater = new C_UpdateProgram(null, "DSF", null))
+                    {
+                        Assert.Equal(C_UpdateProgram.UpdateStatEnum.NeedUpdate, updater.CheckUpdate());
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("http_proxy", httpProxy);
+                }
+            }
+        }
+
+        [Fact]
+        public void DownloadFileAsync_LeavesTheUpdaterFreeForTheNextCheck()
+        {
+            Ui.UseFormsContext();
+            using (var site = new LocalSite())
+            {
+                Offer(site, NewerBuild());
+                File.WriteAllText(Path.Combine(site.Folder, "notes.txt"), "notes");
+                using (var updater = new C_UpdateProgram(null, "DSF", null))
+                {
+                    updater.CheckUpdate();
+                    bool completed = false;
+                    updater.OnDownloadCompleted += (s, e) => completed = true;
+                    updater.DownloadFileAsync(new Uri(site.Proxy, "notes.txt").ToString(), Path.Combine(site.Folder, "download", "notes.txt"));
+                    Ui.PumpUntil(() => completed);
+
+                    Assert.Equal("notes", File.ReadAllText(Path.Combine(site.Folder, "download", "notes.txt")));
+                    Assert.Equal(C_UpdateProgram.UpdateStatEnum.NeedUpdate, updater.CheckUpdate());
+                }
+            }
         }
 
         [Fact]

@@ -171,8 +171,8 @@ namespace C_QuasaRoPublic
                 filter += " AND (LicenseType LIKE '%," + _statValue.Type + ",%' OR LicenseType = '' OR LicenseType Is null) ";
                 filter += " AND (VersionFrom <= '" + _statValue.ApplicationVersion + "' OR VersionFrom = '' OR VersionFrom Is null) ";
                 filter += " AND (VersionTo >= '" + _statValue.ApplicationVersion + "' OR VersionTo = '' OR VersionTo Is null) ";
-                filter += " AND (DateFrom <= '" + dateNow.ToString("yyyyMMddhhmmss") + "' OR DateFrom = '' OR DateFrom Is null) ";
-                filter += " AND (DateTo >= '" + dateNow.ToString("yyyyMMddhhmmss") + "' OR DateTo = '' OR DateTo Is null) ";
+                filter += " AND (DateFrom <= '" + dateNow.ToString("yyyyMMddHHmmss") + "' OR DateFrom = '' OR DateFrom Is null) ";
+                filter += " AND (DateTo >= '" + dateNow.ToString("yyyyMMddHHmmss") + "' OR DateTo = '' OR DateTo Is null) ";
                 filter += " AND (Language LIKE '%," + twoLetterISOLanguageName + ",%' OR Language = '' OR Language Is null) ";
                 filter += " AND (Country LIKE '%," + twoLetterISORegionName + ",%' OR Country = '' OR Country Is null) ";
                 filter += " AND (Enabled = '" + bool.TrueString + "') ";
@@ -213,7 +213,7 @@ namespace C_QuasaRoPublic
                                     {
                                         string fileName = fileNameArray[0];
                                         int fileSize = int.Parse(fileNameArray[1]);
-                                        DateTime fileDate = DateTime.ParseExact(fileNameArray[2], "yyyyMMddhhmmss", null);
+                                        DateTime fileDate = DateTime.ParseExact(fileNameArray[2], "yyyyMMddHHmmss", null);
                                         if (!CheckFile(adwordsUrl, adwordsDirectory, fileName, fileSize, fileDate, synchronize))
                                         {
                                             result = false;
@@ -256,9 +256,9 @@ namespace C_QuasaRoPublic
             }
             else
             {
-                // Comprobamos tamaño del archivo.
+                // Comprobamos tamaño y fecha del archivo.
                 FileInfo fileInfo = new FileInfo(fileNameFull);
-                if (fileInfo.Length != fileSize)
+                if (fileInfo.Length != fileSize || fileInfo.LastWriteTime < fileDate)
                 {
                     update = true;
                 }
@@ -269,8 +269,10 @@ namespace C_QuasaRoPublic
                 if (synchronize)
                 {
                     // Descargar archivo.
-                    System.Net.WebClient client = new System.Net.WebClient();
-                    client.DownloadFile(adwordsUrl + "/" + fileName, fileNameFull);
+                    using (System.Net.WebClient client = new System.Net.WebClient())
+                    {
+                        client.DownloadFile(adwordsUrl + "/" + fileName, fileNameFull);
+                    }
                     result = true;
                 }
                 else

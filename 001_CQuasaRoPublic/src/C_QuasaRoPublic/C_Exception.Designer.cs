@@ -44,8 +44,10 @@ namespace C_QuasaRoPublic
             {
                 try
                 {
-                    C_Exception exFormError = new C_Exception(ex);
-                    exFormError.ShowDialog();
+                    using (C_Exception exFormError = new C_Exception(ex))
+                    {
+                        exFormError.ShowDialog();
+                    }
                 }
                 catch
                 {
@@ -80,15 +82,17 @@ namespace C_QuasaRoPublic
         private void SetFormSize()
         {
             panelDetails.Visible = checkBoxShowDetails.Checked;
+            // The panels fill the client area; the window adds its title bar and borders.
+            int frameHeight = this.Height - this.ClientSize.Height;
             if (checkBoxShowDetails.Checked)
             {
-                this.Height = panelBase.Height + _detailsHeight;
+                this.Height = panelBase.Height + _detailsHeight + frameHeight;
                 this.MinimumSize = this.Size;
             }
             else
             {
-                this.MinimumSize = new System.Drawing.Size(this.MinimumSize.Width, panelBase.Height);
-                this.Height = panelBase.Height;
+                this.MinimumSize = new System.Drawing.Size(this.MinimumSize.Width, panelBase.Height + frameHeight);
+                this.Height = panelBase.Height + frameHeight;
             }
         }
 

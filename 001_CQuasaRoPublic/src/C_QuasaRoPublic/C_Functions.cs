@@ -43,9 +43,9 @@ namespace C_QuasaRoPublic
         {
             int result = defaultValue;
             object value = GetUserValue(valueName, defaultValue);
-            if (value != null)
+            if (value != null && !int.TryParse(value.ToString(), out result))
             {
-                int.TryParse(value.ToString(), out result);
+                result = defaultValue;
             }
             return result;
         }
@@ -91,6 +91,7 @@ namespace C_QuasaRoPublic
                 if (subKey != null)
                 {
                     result = subKey.GetValue(valueName, defaultValue);
+                    subKey.Close();
                 }
                 else
                 {
@@ -112,8 +113,10 @@ namespace C_QuasaRoPublic
                 AppDomain currentDomain = AppDomain.CurrentDomain;
                 string appName = GetAppName();
                 RegistryKey key = Registry.CurrentUser;
-                RegistryKey subKey = key.CreateSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\");
-                subKey.SetValue(valueName, value);
+                using (RegistryKey subKey = key.CreateSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\"))
+                {
+                    subKey.SetValue(valueName, value);
+                }
             }
             catch (Exception ex)
             {
@@ -137,13 +140,19 @@ namespace C_QuasaRoPublic
                 AppDomain currentDomain = AppDomain.CurrentDomain;
                 string appName = GetAppName();
                 RegistryKey key = Registry.CurrentUser;
-                RegistryKey subKey = key.CreateSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\");
-                string settingString = null;
-                if (value != null)
+                using (RegistryKey subKey = key.CreateSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\"))
                 {
-                    settingString = string.Join(separator, value);
+                    string settingString = null;
+                    if (value != null)
+                    {
+                        settingString = string.Join(separator, value);
+                        subKey.SetValue(valueName, settingString);
+                    }
+                    else
+                    {
+                        subKey.DeleteValue(valueName, false);
+                    }
                 }
-                subKey.SetValue(valueName, settingString);
             }
             catch (Exception ex)
             {

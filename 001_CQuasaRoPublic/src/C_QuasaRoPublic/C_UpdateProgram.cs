@@ -622,6 +622,12 @@ namespace C_QuasaRoPublic
             }
             finally
             {
+                // Only DownloadFileAsyncWait sets _downloadAsyncIsBusy; a download begun by
+                // DownloadFileAsync ends here, while DownloadFile clears its flag after its last try.
+                if (!_downloadAsyncIsBusy)
+                {
+                    _downloadFileIsBusy = false;
+                }
                 _downloadAsyncIsBusy = false;
             }
         }
@@ -713,6 +719,8 @@ namespace C_QuasaRoPublic
 
             OnDownloadCompleted += new AsyncCompletedEventHandler(C_UpdateProgram_OnDownloadCompletedXml);
             DownloadFile(url, _installPath + Path.DirectorySeparatorChar + _xmlFileName);
+            // Removed only after every try, so a retry through a proxy is still read.
+            OnDownloadCompleted -= C_UpdateProgram_OnDownloadCompletedXml;
             if (_dsUpdate != null && _dsUpdate.Tables.Count > 0)
             {
                 return _dsUpdate.Tables[0];
@@ -727,7 +735,6 @@ namespace C_QuasaRoPublic
         /// <param name="e">The <see cref="AsyncCompletedEventArgs"/> instance containing the event data.</param>
         private void C_UpdateProgram_OnDownloadCompletedXml(object sender, AsyncCompletedEventArgs e)
         {
-            OnDownloadCompleted -= C_UpdateProgram_OnDownloadCompletedXml;
             _tableUpdate = null;
             try
             {
@@ -865,7 +872,7 @@ namespace C_QuasaRoPublic
 
                             if (versionFrom <= _installedVersion & _installedVersion <= versionTo)
                             {
-                                if (version.Major > _installedVersion.Major || version.Minor > _installedVersion.Minor)
+                                if (version.Major > _installedVersion.Major || (version.Major == _installedVersion.Major && version.Minor > _installedVersion.Minor))
                                 {
                                     if (!_minorUpdateAvailable)
                                     {
@@ -1040,7 +1047,11 @@ namespace C_QuasaRoPublic
                         qs["ver"] = _installedVersion.ToString();
                         qs["ws"] = _wordSize;
                         uri.Query = qs.ToString();
-                        Process.Start(uri.ToString());
+                        // The link comes from the update list: only a web address is opened.
+                        if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
+                        {
+                            Process.Start(uri.ToString());
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -1350,7 +1361,9 @@ namespace C_QuasaRoPublic
             if (fileName != null)
             {
                 string filePath = _installPath + Path.DirectorySeparatorChar + fileName;
-                if (File.Exists(filePath))
+                // The downloads are stored under their bare names, so a name with folder parts
+                // would point outside the download folder and is not run.
+                if (Path.GetFileName(fileName) == fileName && File.Exists(filePath))
                 {
                     try
                     {

@@ -100,7 +100,7 @@ namespace C_QuasaRoPublic
       var di = new DirectoryInfo(dirpath);
       foreach (FileInfo fi in di.GetFiles(fileMask))
       {
-        Compress(fi, System.IO.Path.GetExtension(outputPath));
+        Compress(fi, System.IO.Path.GetExtension(outputPath), System.IO.Path.GetDirectoryName(outputPath));
       }
     }
 
@@ -114,14 +114,18 @@ namespace C_QuasaRoPublic
       }
     }
 
-    public static void Compress(FileInfo fi, string fileExtension)
+    /// <summary>
+    /// Writes the file gzipped, with the extension added, into outputFolder, or beside it when no
+    /// folder is given.
+    /// </summary>
+    public static void Compress(FileInfo fi, string fileExtension, string outputFolder = null)
     {
       using (FileStream inFile = fi.OpenRead())
       {
         bool isHidden = (File.GetAttributes(fi.FullName) & FileAttributes.Hidden) == FileAttributes.Hidden;
 
         if (!(!isHidden & fi.Extension != fileExtension)) return;
-        using (FileStream outFile = File.Create(fi.FullName + fileExtension))
+        using (FileStream outFile = File.Create(Path.Combine(string.IsNullOrEmpty(outputFolder) ? fi.DirectoryName : outputFolder, fi.Name + fileExtension)))
         {
           using (var Compress = new System.IO.Compression.GZipStream(outFile, System.IO.Compression.CompressionMode.Compress))
           {

@@ -67,7 +67,10 @@ namespace C_QuasaRoPublic
         {
             try
             {
-                System.Diagnostics.Process.Start(MoreInfoUrl);
+                // The link comes from the update list: only a web address is opened.
+                Uri uri;
+                if (Uri.TryCreate(MoreInfoUrl, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+                    System.Diagnostics.Process.Start(MoreInfoUrl);
             }
             catch (Exception ex)
             {
