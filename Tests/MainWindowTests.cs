@@ -53,6 +53,41 @@ namespace DiskSpaceFinder.Tests
         }
 
         [Fact]
+        public void Settings_StoresTheLanguagePickedLastThoughItIsTheRunningOne()
+        {
+            const string settingsKey = @"Software\EvraLia\DiskSpaceFinder\Settings";
+            object language;
+            // Each key is closed at once, so this process reads again what the program wrote.
+            using (RegistryKey settings = Registry.CurrentUser.CreateSubKey(settingsKey))
+            {
+                language = settings.GetValue("Language");
+                settings.SetValue("Language", "sk-SK");
+            }
+            Process program = Ui.StartProgram();
+            try
+            {
+                string main = Ui.Xdotool("search --sync --onlyvisible --name \"^Disk Space Finder$\"").Split('\n')[0];
+                Ui.Xdotool("mousemove --window " + main + " 947 19 click 1");
+                string window = Ui.Xdotool("search --sync --onlyvisible --name \"^Settings$\"").Split('\n')[0];
+                // The running language is Slovak: pick English, refuse the restart, then pick Slovak again.
+                Ui.Xdotool("sleep 1 mousemove --window " + window + " 178 65 click 1 sleep 0.5 key Up");
+                Ui.Xdotool("search --sync --onlyvisible --name \"Confirmation$\" sleep 0.5 key Escape");
+                Ui.Xdotool("mousemove --window " + window + " 178 65 click 1 sleep 0.5 key Down sleep 1");
+                Ui.CloseWindow(long.Parse(main));
+                Assert.True(program.WaitForExit(30000), "the main window did not close when asked");
+
+                using (RegistryKey settings = Registry.CurrentUser.OpenSubKey(settingsKey))
+                    Assert.Equal("sk-SK", settings.GetValue("Language"));
+            }
+            finally
+            {
+                try { program.Kill(); } catch { }
+                using (RegistryKey settings = Registry.CurrentUser.CreateSubKey(settingsKey))
+                    if (language == null) settings.DeleteValue("Language", false); else settings.SetValue("Language", language);
+            }
+        }
+
+        [Fact]
         public void Scan_CountsTowardsTheTrialAndTheCountSurvivesANewWindow()
         {
             using (var folder = new TestFolder())

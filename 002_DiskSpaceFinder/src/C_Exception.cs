@@ -157,9 +157,11 @@ public class C_Exception : Form
 
 			try
 			{
-				C_Exception myex = new C_Exception(ex);
-				myex.ShowDialog();
-				IfCanSendException(ex, myex);
+				using (C_Exception myex = new C_Exception(ex))
+				{
+					myex.ShowDialog();
+					IfCanSendException(ex, myex);
+				}
 			}
 			catch
 			{ }
@@ -177,9 +179,11 @@ public class C_Exception : Form
 
 			try
 			{
-				C_Exception myex = new C_Exception(ex);
-				myex.ShowDialog(owner);
-				IfCanSendException(ex, myex);
+				using (C_Exception myex = new C_Exception(ex))
+				{
+					myex.ShowDialog(owner);
+					IfCanSendException(ex, myex);
+				}
 			}
 			catch
 			{ }

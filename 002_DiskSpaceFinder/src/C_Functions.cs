@@ -186,7 +186,7 @@ public class C_Functions
     try
     {
       string appName = GetAppName();
-      RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+      RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", false);
       if (key != null)
       {
         object o = key.GetValue(appName);
@@ -251,8 +251,8 @@ public class C_Functions
       AppDomain ad = AppDomain.CurrentDomain;
       string appName = GetAppName();
 
-      RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"Software\" + _companyName + @"\" + appName + @"\Settings\");
-      rk.SetValue(valueName, value);
+      using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"Software\" + _companyName + @"\" + appName + @"\Settings\"))
+        rk.SetValue(valueName, value);
     }
     catch (Exception e)
     {
@@ -270,8 +270,8 @@ public class C_Functions
       AppDomain ad = AppDomain.CurrentDomain;
       string appName = GetAppName();
 
-      RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\" + _companyName + @"\" + appName + @"\Settings\");
-      rk.SetValue(valueName, value);
+      using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\" + _companyName + @"\" + appName + @"\Settings\"))
+        rk.SetValue(valueName, value);
     }
     catch (Exception e)
     {
@@ -287,9 +287,7 @@ public class C_Functions
     object objectValue = GetValue(valueName, defaultValue);
     if (objectValue != null)
     {
-      int iValue = 0;
-      Int32.TryParse(objectValue.ToString(), out iValue);
-      return iValue;
+      return StrToInt(objectValue.ToString(), defaultValue);
     }
     else return defaultValue;
   }
@@ -315,13 +313,14 @@ public class C_Functions
       if (rk != null)
       {
         obj = rk.GetValue(valueName, defaultValue);
+        rk.Close();
       }
       else
         obj = defaultValue;
     }
     catch (Exception e)
     {
-      obj = e;
+      obj = defaultValue;
     }
     return obj;
   }
@@ -332,9 +331,7 @@ public class C_Functions
     object objectValue = GetUserValue(valueName, defaultValue);
     if (objectValue != null)
     {
-      int iValue = 0;
-      Int32.TryParse(objectValue.ToString(), out iValue);
-      return iValue;
+      return StrToInt(objectValue.ToString(), defaultValue);
     }
     else return defaultValue;
   }
@@ -358,13 +355,14 @@ public class C_Functions
 	    if (rk != null)
 	    {
 		    obj = rk.GetValue(valueName, defaultValue);
+		    rk.Close();
 	    }
 	    else
 		    obj = defaultValue;
     }
      catch (Exception e)
     {
-      obj = e;
+      obj = defaultValue;
     }
     return obj;
   }
@@ -503,17 +501,15 @@ public class C_Functions
       {
         if (stat.Contains("," + flag + ","))
         {
-          stat = stat.Replace("," + flag + ",", "");
-          if (!string.IsNullOrEmpty(stat))
-            stat += ",";
-          else
+          stat = stat.Replace("," + flag + ",", ",");
+          if (stat == ",")
             stat = null;
         }
       }
     }
     else
     {
-      if (value) stat = ",P,";
+      if (value) stat = ("," + flag + ",").ToUpper();
     }
     return stat;
   }

@@ -22,7 +22,9 @@ public static class Global_Fun
         MemoryStream mstream = new MemoryStream();
         Bitmap oldBitmap = new Bitmap(size.Y, size.X);
         oldBitmap.Save(mstream, System.Drawing.Imaging.ImageFormat.Bmp);
+        oldBitmap.Dispose();
         mstream.Flush();
+        mstream.Position = 0;
 
         Image newImage = Image.FromStream(mstream);
         Graphics graphics = Graphics.FromImage(newImage);
@@ -34,24 +36,33 @@ public static class Global_Fun
         // Vykreslení pozadí - čáry
         for (int i = 0; i < 10; ++i)
         {
-            Pen linepen = new Pen(colorBrushes[random.Next(colorBrushes.Length)], 1.5F);
-            graphics.DrawLine(linepen, random.Next(size.Y / 4), random.Next(size.X), size.Y - random.Next(size.Y / 4), size.X - random.Next(size.X));
+            using (Pen linepen = new Pen(colorBrushes[random.Next(colorBrushes.Length)], 1.5F))
+            {
+                graphics.DrawLine(linepen, random.Next(size.Y / 4), random.Next(size.X), size.Y - random.Next(size.Y / 4), size.X - random.Next(size.X));
+            }
         }
 
         foreach (char c in text)
         {
-            Font newFont = new Font(randomFonts[random.Next(randomFonts.Length)], size.X * 0.5F, FontStyle.Bold);
-            graphics.DrawString(c.ToString(), newFont, colorBrushes[random.Next(colorBrushes.Length)], 1 + font_pos, random.Next(size.X / 4) - 4);
-            //
-            // Meření šířky vstaveného znaku 
-            SizeF charSize = graphics.MeasureString(c.ToString(), newFont);
-            font_pos += (int)charSize.Width + 1;
+            using (Font newFont = new Font(randomFonts[random.Next(randomFonts.Length)], size.X * 0.5F, FontStyle.Bold))
+            {
+                graphics.DrawString(c.ToString(), newFont, colorBrushes[random.Next(colorBrushes.Length)], 1 + font_pos, random.Next(size.X / 4) - 4);
+                //
+                // Meření šířky vstaveného znaku 
+                SizeF charSize = graphics.MeasureString(c.ToString(), newFont);
+                font_pos += (int)charSize.Width + 1;
+            }
 
         }
 
-        newImage.Save(mstream, System.Drawing.Imaging.ImageFormat.Bmp);
-        mstream.Flush();
-        return Image.FromStream(mstream);
+        graphics.Dispose();
+        //
+        // newImage se stále čte z mstream, proto se ukládá do vlastního streamu
+        MemoryStream pictureStream = new MemoryStream();
+        newImage.Save(pictureStream, System.Drawing.Imaging.ImageFormat.Bmp);
+        newImage.Dispose();
+        pictureStream.Position = 0;
+        return Image.FromStream(pictureStream);
     }
     //
     // metoda: GenText
@@ -95,7 +106,7 @@ public static class Global_Fun
     // metoda: ReplaceStr
     public static string ReplaceStr(string text, string name, string value, StringComparison stringComparison)
     {
-        if (string.IsNullOrEmpty(text))
+        if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(name))
         {
             return text;
         }
@@ -104,7 +115,9 @@ public static class Global_Fun
         {
             text = text.Remove(position, name.Length);
             text = text.Insert(position, value);
-            position = text.IndexOf(name, stringComparison);
+            //
+            // hledá se až za vloženou hodnotou, aby se nenašla znovu
+            position = text.IndexOf(name, position + value.Length, stringComparison);
         }
         return text;
     }
@@ -152,7 +165,7 @@ public static class Global_Fun
         int end = text.Length;
         if (postFix != null)
         {
-            if (begin >= 0) end = text.IndexOf(postFix, begin + preFix.Length + 1, stringComparison);
+            if (begin >= 0) end = text.IndexOf(postFix, begin + preFix.Length, stringComparison);
         }
         if (begin >= 0 && end != -1 && end > begin)
         {
@@ -366,11 +379,18 @@ public static class Global_Fun
             {
                 bool findEqualignChar = false;
                 bool findValidChar = false;
+                //
+                // hledání pokračuje za nalezeným "src", i když jím text končí
+                index = index1 + 3;
                 for (int i = index1 + 3; i < sourceHtml.Length; ++i)
                 {
                     switch (sourceHtml[i])
                     {
-                        case ' ': break;
+                        case ' ':
+                        case '\t':
+                        case '\n':
+                        case '\r':
+                        case '\f': break;
                         case (char)0x3D: //<-- "=" ASCII0x3D=Desítkově61
                             {
                                 foundUnsecureTag = true;

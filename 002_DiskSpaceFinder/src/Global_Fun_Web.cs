@@ -24,7 +24,9 @@ public static class Global_Fun_Web
         MemoryStream mstream = new MemoryStream();
         Bitmap oldBitmap = new Bitmap(size.Y, size.X);
         oldBitmap.Save(mstream, System.Drawing.Imaging.ImageFormat.Bmp);
+        oldBitmap.Dispose();
         mstream.Flush();
+        mstream.Position = 0;
 
         Image newImage = Image.FromStream(mstream);
         Graphics graphics = Graphics.FromImage(newImage);
@@ -36,24 +38,33 @@ public static class Global_Fun_Web
         // Vykreslení pozadí - čáry
         for (int i = 0; i < 10; ++i)
         {
-            Pen linepen = new Pen(colorBrushes[random.Next(colorBrushes.Length)], 1.5F);
-            graphics.DrawLine(linepen, random.Next(size.Y / 4), random.Next(size.X), size.Y - random.Next(size.Y / 4), size.X - random.Next(size.X));
+            using (Pen linepen = new Pen(colorBrushes[random.Next(colorBrushes.Length)], 1.5F))
+            {
+                graphics.DrawLine(linepen, random.Next(size.Y / 4), random.Next(size.X), size.Y - random.Next(size.Y / 4), size.X - random.Next(size.X));
+            }
         }
 
         foreach (char c in text)
         {
-            Font newFont = new Font(randomFonts[random.Next(randomFonts.Length)], size.X * 0.5F, FontStyle.Bold);
-            graphics.DrawString(c.ToString(), newFont, colorBrushes[random.Next(colorBrushes.Length)], 1 + font_pos, random.Next(size.X / 4) - 4);
-            //
-            // Meření šířky vstaveného znaku 
-            SizeF charSize = graphics.MeasureString(c.ToString(), newFont);
-            font_pos += (int)charSize.Width + 1;
+            using (Font newFont = new Font(randomFonts[random.Next(randomFonts.Length)], size.X * 0.5F, FontStyle.Bold))
+            {
+                graphics.DrawString(c.ToString(), newFont, colorBrushes[random.Next(colorBrushes.Length)], 1 + font_pos, random.Next(size.X / 4) - 4);
+                //
+                // Meření šířky vstaveného znaku 
+                SizeF charSize = graphics.MeasureString(c.ToString(), newFont);
+                font_pos += (int)charSize.Width + 1;
+            }
 
         }
 
-        newImage.Save(mstream, System.Drawing.Imaging.ImageFormat.Bmp);
-        mstream.Flush();
-        return Image.FromStream(mstream);
+        graphics.Dispose();
+        //
+        // newImage se stále čte z mstream, proto se ukládá do vlastního streamu
+        MemoryStream pictureStream = new MemoryStream();
+        newImage.Save(pictureStream, System.Drawing.Imaging.ImageFormat.Bmp);
+        newImage.Dispose();
+        pictureStream.Position = 0;
+        return Image.FromStream(pictureStream);
     }
     //
     // metoda: GenText
@@ -97,7 +108,7 @@ public static class Global_Fun_Web
     // metoda: ReplaceStr
     public static string ReplaceStr(string text, string name, string value, StringComparison stringComparison)
     {
-        if (string.IsNullOrEmpty(text))
+        if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(name))
         {
             return text;
         }
@@ -106,7 +117,9 @@ public static class Global_Fun_Web
         {
             text = text.Remove(position, name.Length);
             text = text.Insert(position, value);
-            position = text.IndexOf(name, stringComparison);
+            //
+            // hledá se až za vloženou hodnotou, aby se nenašla znovu
+            position = text.IndexOf(name, position + value.Length, stringComparison);
         }
         return text;
     }
@@ -154,7 +167,7 @@ public static class Global_Fun_Web
         int end = text.Length;
         if (postFix != null)
         {
-            if (begin >= 0) end = text.IndexOf(postFix, begin + preFix.Length + 1, stringComparison);
+            if (begin >= 0) end = text.IndexOf(postFix, begin + preFix.Length, stringComparison);
         }
         if (begin >= 0 && end != -1 && end > begin)
         {
@@ -368,11 +381,18 @@ public static class Global_Fun_Web
             {
                 bool findEqualignChar = false;
                 bool findValidChar = false;
+                //
+                // hledání pokračuje za nalezeným "src", i když jím text končí
+                index = index1 + 3;
                 for (int i = index1 + 3; i < sourceHtml.Length; ++i)
                 {
                     switch (sourceHtml[i])
                     {
-                        case ' ': break;
+                        case ' ':
+                        case '\t':
+                        case '\n':
+                        case '\r':
+                        case '\f': break;
                         case (char)0x3D: //<-- "=" ASCII0x3D=Desítkově61
                             {
                                 foundUnsecureTag = true;

@@ -12,7 +12,6 @@ namespace DiskSpaceFinder
 		{
 			// Get the subdirectories for the specified directory.
 			DirectoryInfo dir = new DirectoryInfo(sourceDirName);
-			DirectoryInfo[] dirs = dir.GetDirectories();
 
 			if (!dir.Exists)
 			{
@@ -20,6 +19,7 @@ namespace DiskSpaceFinder
 					Properties.Resources.DirectoryNotExists
 					+ sourceDirName);
 			}
+			DirectoryInfo[] dirs = dir.GetDirectories();
 
 			// If the destination directory doesn't exist, create it.
 			if (!Directory.Exists(destDirName))

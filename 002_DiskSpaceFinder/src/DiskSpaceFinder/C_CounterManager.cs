@@ -25,12 +25,13 @@ namespace DiskSpaceFinder
 				if (rk != null)
 				{
 					ret = rk.GetValue(valueName, defaultValue);
+					rk.Close();
 				}
 				else ret = defaultValue;
 			}
 			catch (Exception ex)
 			{
-				ret = ex;
+				ret = defaultValue;
 			}
 
 			return ret;
@@ -41,9 +42,10 @@ namespace DiskSpaceFinder
 			Exception ret = null;
 			try
 			{
-				RegistryKey rk = Registry.CurrentUser.CreateSubKey(registryPath);
-
-				rk.SetValue(valueName, value);
+				using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(registryPath))
+				{
+					rk.SetValue(valueName, value);
+				}
 			}
 			catch (Exception ex)
 			{

@@ -339,7 +339,7 @@ namespace DiskSpaceFinder
             this.tabControlInfo.Controls.Add(this.tabPageFileExt);
             this.tabControlInfo.EnableTabCaptions = true;
             this.tabControlInfo.Name = "tabControlInfo";
-            this.tabControlInfo.OrderIndexOfSelectedPage = -1;
+            this.tabControlInfo.OrderIndexOfSelectedPage = 0;
             this.tabControlInfo.SelectedIndex = 0;
             this.tabControlInfo.ShowBoder = false;
             this.tabControlInfo.ShowTabCaptions = true;

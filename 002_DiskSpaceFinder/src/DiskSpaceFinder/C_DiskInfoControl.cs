@@ -874,6 +874,7 @@ namespace DiskSpaceFinder
 
 
             List<DataGridViewRow> rowsToDelete = new List<DataGridViewRow>();
+            FormConfirm dlg = null;
             try
             {
 
@@ -908,7 +909,7 @@ namespace DiskSpaceFinder
                         break;
                 }
 
-                FormConfirm dlg = new FormConfirm(command);
+                dlg = new FormConfirm(command);
 
                 if (this.OnBeforeCommand != null)
                 {
@@ -1126,6 +1127,8 @@ namespace DiskSpaceFinder
 
                 this.progressBarCommand.Visible = false;
                 this.SetCursor(Cursors.Default);
+                if (dlg != null)
+                    dlg.Dispose();
             }
         }
 

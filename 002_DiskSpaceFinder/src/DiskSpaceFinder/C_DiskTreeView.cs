@@ -246,7 +246,9 @@ namespace DiskSpaceFinder
                                     }
                                 }
 
-                                DirectoryInfo directoryInfo = new DirectoryInfo(str);
+                                // The node's own folder is reloaded, which is still the parent's
+                                // when no child matched.
+                                DirectoryInfo directoryInfo = node.Tag as DirectoryInfo;
                                 AddPath(node, directoryInfo, searchPatern);
                             }
                         }

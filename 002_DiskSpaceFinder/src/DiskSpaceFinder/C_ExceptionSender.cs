@@ -176,6 +176,8 @@ namespace DiskSpaceFinder
           }
         }
         catch { }
+        // A failed upload is tried again a minute later, not at once.
+        _timer.Interval = isDone ? 1 : 60000;
         _timer.Enabled = _queue.Count > 0;
       }
       catch { }
@@ -247,8 +249,8 @@ namespace DiskSpaceFinder
             }
             catch
             { }
+            isDone = true;
           }
-          isDone = true;
         }
       }
       catch { }
@@ -371,13 +373,14 @@ namespace DiskSpaceFinder
         if (rk != null)
         {
           obj = rk.GetValue(valueName, defaultValue);
+          rk.Close();
         }
         else
           obj = defaultValue;
       }
       catch (Exception e)
       {
-        obj = e;
+        obj = defaultValue;
       }
       return obj;
     }
@@ -396,6 +399,7 @@ namespace DiskSpaceFinder
             rk.SetValue(valueName, value);
           else
             rk.DeleteValue(valueName);
+          rk.Close();
         }
         catch (Exception e)
         {

@@ -48,6 +48,7 @@ namespace DiskSpaceFinder
             // 
             // backgroundWorker
             // 
+            this.backgroundWorker.WorkerSupportsCancellation = true;
             this.backgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker_DoWork);
             this.backgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker_RunWorkerCompleted);
             // 
@@ -60,7 +61,7 @@ namespace DiskSpaceFinder
             this.c_TabControlFile.Controls.Add(this.tabPageHtml);
             this.c_TabControlFile.EnableTabCaptions = true;
             this.c_TabControlFile.Name = "c_TabControlFile";
-            this.c_TabControlFile.OrderIndexOfSelectedPage = 1;
+            this.c_TabControlFile.OrderIndexOfSelectedPage = 0;
             this.c_TabControlFile.SelectedIndex = 0;
             this.c_TabControlFile.ShowBoder = false;
             // 

@@ -52,6 +52,7 @@ namespace DiskSpaceFinder
           {
             backgroundWorker.CancelAsync();
             backgroundWorker = new BackgroundWorker();
+            backgroundWorker.WorkerSupportsCancellation = true;
             backgroundWorker.DoWork += new DoWorkEventHandler(backgroundWorker_DoWork);
             backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker_RunWorkerCompleted);
           }
@@ -132,6 +133,9 @@ namespace DiskSpaceFinder
     private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
     {
       string filePath = e.Argument as string;
+      // A worker replaced by a newer file is cancelled; the updates below then leave the controls
+      // to the newer one.
+      BackgroundWorker worker = sender as BackgroundWorker;
       if (filePath != null)
       {
         // Lowercased so that, for example, .TXT and .txt choose the same page.
@@ -149,21 +153,21 @@ namespace DiskSpaceFinder
             case ".css":
             case ".eml":
             case ".sql":
-            case ".xls":
+            case ".xsl":
             case ".xslt":
               // On the worker thread InvokeRequired is true, so the load itself runs on the UI
               // thread that owns the rich text box.
               if (richTextBox.InvokeRequired)
-                richTextBox.InvokeEx(c => c.LoadFile(filePath, RichTextBoxStreamType.PlainText));
-              else
+                richTextBox.InvokeEx(c => { if (!worker.CancellationPending) c.LoadFile(filePath, RichTextBoxStreamType.PlainText); });
+              else if (!worker.CancellationPending)
                 richTextBox.LoadFile(filePath, RichTextBoxStreamType.PlainText);
 
               e.Result = tabPageRtf;
               break;
             case ".rtf":
               if (richTextBox.InvokeRequired)
-                richTextBox.InvokeEx(c => c.LoadFile(filePath, RichTextBoxStreamType.RichText));
-              else
+                richTextBox.InvokeEx(c => { if (!worker.CancellationPending) c.LoadFile(filePath, RichTextBoxStreamType.RichText); });
+              else if (!worker.CancellationPending)
                 richTextBox.LoadFile(filePath, RichTextBoxStreamType.RichText);
 
               e.Result = tabPageRtf;
@@ -175,33 +179,36 @@ namespace DiskSpaceFinder
               // The setter touches the browser, so it is marshalled to the UI thread like the
               // other control updates.
               if (this.InvokeRequired)
-                this.InvokeEx(c => c.HtmlFilePath = filePath);
-              else
+                this.InvokeEx(c => { if (!worker.CancellationPending) c.HtmlFilePath = filePath; });
+              else if (!worker.CancellationPending)
                 HtmlFilePath = filePath;
               e.Result = tabPageHtml;
               break;
             default:
               // Any extension not listed above is tried as an image. A file that cannot be opened
               // or decoded throws, and the preview ends on tabPageNone.
-              FileStream fileStream = new FileStream(filePath, FileMode.Open);
+              FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
               try
               {
-                _image = Bitmap.FromStream(fileStream);
+                Image image = Bitmap.FromStream(fileStream);
 
                 Image newImage = null;
                 // The image is re-encoded as a bitmap in memory and read back, so the shown
                 // picture is not read from the file stream that is closed in finally.
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
                 {
-                  _image.Save(ms, ImageFormat.Bmp);
+                  image.Save(ms, ImageFormat.Bmp);
                   newImage = Image.FromStream(ms);
                 }
 
 
                 if (pictureBox.InvokeRequired)
-                  pictureBox.InvokeEx(c => c.Image = newImage);
-                else
+                  pictureBox.InvokeEx(c => { if (!worker.CancellationPending) { _image = image; c.Image = newImage; } });
+                else if (!worker.CancellationPending)
+                {
+                  _image = image;
                   pictureBox.Image = newImage;
+                }
               }
               finally
               {
@@ -216,6 +223,8 @@ namespace DiskSpaceFinder
         {
           e.Result = tabPageNone;
         }
+        // A replaced load ends as cancelled, so that its page is not selected.
+        e.Cancel = worker.CancellationPending;
       }
     }
 
@@ -228,7 +237,7 @@ namespace DiskSpaceFinder
 
       // Only a worker that has not been asked to cancel selects its page and restarts with a
       // waiting path.
-      if (!backgroundWorker.CancellationPending)
+      if (!e.Cancelled && !backgroundWorker.CancellationPending)
       {
         if (_fileToShow != null)
         {
@@ -266,6 +275,8 @@ namespace DiskSpaceFinder
           Application.DoEvents();
         }
       }
+      // As in the HtmlFilePath setter, navigation is allowed again for this load.
+      webBrowser.AllowNavigation = true;
       webBrowser.DocumentText = "<Html></Html>";
       webBrowser.Navigate(path);
     }

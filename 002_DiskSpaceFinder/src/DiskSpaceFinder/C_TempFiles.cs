@@ -11,15 +11,16 @@ namespace DiskSpaceFinder
         string strCacheDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache);
 
         DirectoryInfo Dir = new DirectoryInfo(strCacheDir);
+        // A file or folder in use is left in place, and the rest is still deleted.
         foreach (FileInfo file in Dir.GetFiles()) 
         {
-            file.Delete();
+            try { file.Delete(); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
 
         //Delete the Sub Directories. 
         foreach (DirectoryInfo subDirectory in Dir.GetDirectories())
         {
-            subDirectory.Delete(true);
+            try { subDirectory.Delete(true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
     }
   }

@@ -34,6 +34,7 @@ namespace DiskSpaceFinder
         if (showTime == 0)
         {
           dialogResult=formAbout.ShowDialog();
+          formAbout.Dispose();
         }
         else
         {

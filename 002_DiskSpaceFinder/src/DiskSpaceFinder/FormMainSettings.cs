@@ -106,11 +106,11 @@ namespace DiskSpaceFinder
             if (_enableChangeLanguage) {
                 if (comboBoxLanguage.SelectedItem != null) {
                     KeyValuePair<string, string> v = (KeyValuePair<string, string>)comboBoxLanguage.SelectedItem;
-                    // A concrete culture is written only when it differs from the running
-                    // culture's name, so picking the language already in use leaves the stored
-                    // value as it was; the automatic entry is stored as an empty string.
+                    // A concrete culture is written only when it differs from the stored one, so
+                    // a pick made earlier in this dialog is replaced; the automatic entry is
+                    // stored as an empty string.
                     if (v.Value != "auto") {
-                        if (System.Globalization.CultureInfo.CurrentCulture.ToString() != v.Value) {
+                        if (C_Functions.GetUserValueString("Language", "") != v.Value) {
                             C_Functions.SetUserValue("Language", v.Value);
                         }
                     }
@@ -208,7 +208,7 @@ namespace DiskSpaceFinder
             resources.ApplyResources(this.c_NBTabControl, "c_NBTabControl");
             this.c_NBTabControl.Controls.Add(this.tabPageLicense);
             this.c_NBTabControl.Name = "c_NBTabControl";
-            this.c_NBTabControl.OrderIndexOfSelectedPage = -1;
+            this.c_NBTabControl.OrderIndexOfSelectedPage = 0;
             this.c_NBTabControl.SelectedIndex = 0;
             // 
             // tabPageLicense

@@ -168,11 +168,10 @@ namespace EasyEmailClient
     [Browsable(true)]
     public int OrderIndexOfSelectedPage
     {
-      // The int index reads _pageControls by position, which follows the order in which pages were
-      // added. Index 0, or a position past the recorded pages, gives -1, and the setter ignores
-      // those cases.
-      get { if (SelectedIndex > 0 && _pageControls.Count > SelectedIndex) return ((C_TabPage)_pageControls[SelectedIndex]).OrderIndex; else return -1; }
-      set { if (SelectedIndex > 0 && _pageControls.Count > SelectedIndex) { ((C_TabPage)_pageControls[SelectedIndex]).OrderIndex = value; } }
+      // The selected page's own entry is read; with no page selected the getter gives -1 and the
+      // setter does nothing.
+      get { if (SelectedTab != null && _pageControls.Contains(SelectedTab)) return ((C_TabPage)_pageControls[SelectedTab]).OrderIndex; else return -1; }
+      set { if (SelectedTab != null && _pageControls.Contains(SelectedTab)) { ((C_TabPage)_pageControls[SelectedTab]).OrderIndex = value; } }
     }
 
     /// <summary>
@@ -193,10 +192,14 @@ namespace EasyEmailClient
     {
       if (_pageControls.Contains(tabPage))
       {
-        // Pages A, B and C added in that order get the indexes 0, 1 and 2, so hiding B and showing
-        // it again puts it back at 1. Inserting raises OnControlAdded, which marks the page
+        // Pages A, B and C added in that order get the indexes 0, 1 and 2; the page goes back
+        // after the shown pages with a lower index, so hiding B and showing it again puts it back
+        // at 1, and with A hidden too, at 0. Inserting raises OnControlAdded, which marks the page
         // visible again.
-        TabPages.Insert(((C_TabPage)_pageControls[tabPage]).OrderIndex, tabPage);
+        int index = 0;
+        foreach (C_TabPage page in _pageControls.Values)
+          if (page.Visible && page.OrderIndex < ((C_TabPage)_pageControls[tabPage]).OrderIndex) index++;
+        TabPages.Insert(index, tabPage);
       }
     }
 
