@@ -47,7 +47,6 @@ namespace DiskSpaceFinder.Tests
             });
             IWebProxy previousProxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
-            C_ExceptionSender.SetUserValue("ExLog", null);
             var sender = new C_ExceptionSender("test-key", "test-source");
             try
             {
