@@ -142,11 +142,9 @@ namespace C_QuasaRoPublic
                 RegistryKey key = Registry.CurrentUser;
                 using (RegistryKey subKey = key.CreateSubKey("Software\\" + _companyName + "\\" + appName + "\\Settings\\"))
                 {
-                    string settingString = null;
                     if (value != null)
                     {
-                        settingString = string.Join(separator, value);
-                        subKey.SetValue(valueName, settingString);
+                        subKey.SetValue(valueName, string.Join(separator, value));
                     }
                     else
                     {
