@@ -29,12 +29,12 @@ public class C_AesEncryption
     /// <summary>
     /// Desencripta el texto según los valores de clave e vector.
     /// </summary>
-    /// <param name="plainText">Texto a ser desencriptado.</param>
+    /// <param name="cipherText">Texto a ser desencriptado.</param>
     /// <returns>Texto desencriptado.</returns>
-    public static string Decrypt(string plainText)
+    public static string Decrypt(string cipherText)
     {
-        if (string.IsNullOrEmpty(plainText)) return null;
-        byte[] encrypted = Convert.FromBase64String(plainText);
+        if (string.IsNullOrEmpty(cipherText)) return null;
+        byte[] encrypted = Convert.FromBase64String(cipherText);
         return DecryptStringFromBytes_Aes(encrypted, key, IV);
     }
 

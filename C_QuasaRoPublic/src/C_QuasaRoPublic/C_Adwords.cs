@@ -354,8 +354,7 @@ namespace C_QuasaRoPublic
             bytes = System.Text.Encoding.UTF8.GetBytes(str);
             foreach (byte b in bytes)
             {
-                char c = (char)b;
-                result += string.Format("{0:X2}", (byte)(c + password[passPartIndex] + IV_Dynamic + PW + IV * passPartIndex * dynamicPartIndex));
+                result += string.Format("{0:X2}", (byte)(b + password[passPartIndex] + IV_Dynamic + PW + IV * passPartIndex * dynamicPartIndex));
                 passPartIndex++;
                 dynamicPartIndex += 2;
                 if (passPartIndex >= password.Length)

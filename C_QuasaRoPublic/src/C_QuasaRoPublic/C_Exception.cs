@@ -108,7 +108,7 @@ namespace C_QuasaRoPublic
 
         private void FormException_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Control && e.KeyValue == 83) //Ctrl + S
+            if (e.Control && e.KeyValue == (int)Keys.S) //Ctrl + S
             {
                 textBoxDetails.Text = Exception.StackTrace;
                 if (Exception.InnerException != null)

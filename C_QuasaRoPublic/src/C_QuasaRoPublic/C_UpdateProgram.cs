@@ -327,8 +327,7 @@ namespace C_QuasaRoPublic
         {
             get
             {
-                Version netVersion = Environment.Version;
-                return netVersion;
+                return Environment.Version;
             }
         }
 
@@ -814,13 +813,13 @@ namespace C_QuasaRoPublic
                 Version netVersion = NetVersion;
                 string lang = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 
-                DataRow[] table = null;
+                DataRow[] rows = null;
 
                 string sort = "Language desc, ProductCode desc, Version desc, Word Desc";
                 // Best
                 try
                 {
-                    table = _tableUpdate.Select("Enabled=true AND Status=true AND (Language='" + lang + "' OR Language='' OR Language is null) AND (Word<=" + _wordSize + " OR Word='' OR Word is null) AND ProductCode='" + productCode + "'", sort);
+                    rows = _tableUpdate.Select("Enabled=true AND Status=true AND (Language='" + lang + "' OR Language='' OR Language is null) AND (Word<=" + _wordSize + " OR Word='' OR Word is null) AND ProductCode='" + productCode + "'", sort);
                 }
                 catch
                 {
@@ -828,13 +827,13 @@ namespace C_QuasaRoPublic
                     sort = "ProductCode desc, Version desc";
                     try
                     {
-                        table = _tableUpdate.Select("Enabled=true AND Status=true AND (Language='" + lang + "' OR Language='' OR Language is null) AND ProductCode='" + productCode + "'", sort);
+                        rows = _tableUpdate.Select("Enabled=true AND Status=true AND (Language='" + lang + "' OR Language='' OR Language is null) AND ProductCode='" + productCode + "'", sort);
                     }
                     catch
                     {
                         try
                         {
-                            table = _tableUpdate.Select("Enabled=true AND Status=true AND ProductCode='" + productCode + "'", sort);
+                            rows = _tableUpdate.Select("Enabled=true AND Status=true AND ProductCode='" + productCode + "'", sort);
                         }
                         catch { }
                     }
@@ -842,21 +841,21 @@ namespace C_QuasaRoPublic
                 }
 
                 ret = UpdateStatEnum.IsCurrentVersion;
-                if (table == null)
+                if (rows == null)
                 {
-                    table = new DataRow[0];
+                    rows = new DataRow[0];
                 }
-                foreach (DataRow r in table)
+                foreach (DataRow r in rows)
                 {
                     try
                     {
                         string frameworkVersion = Global_FunLib.GetFieldValueString(r, "FrameworkVersion");
-                        string v2 = "2.0"; // default
+                        string runningFrameworkVersion = "2.0"; // default
                         if (frameworkVersion != null)
                         {
-                            v2 = netVersion.ToString().Substring(0, frameworkVersion.Length);
+                            runningFrameworkVersion = netVersion.ToString().Substring(0, frameworkVersion.Length);
                         }
-                        if (v2 == frameworkVersion)
+                        if (runningFrameworkVersion == frameworkVersion)
                         {
                             string versionText = Global_FunLib.GetFieldValueString(r, "Version");
                             string versionFromText = Global_FunLib.GetFieldValueString(r, "VersionFrom");
@@ -1025,8 +1024,8 @@ namespace C_QuasaRoPublic
 
                 try
                 {
-                    Version version1 = new Version(Global_FunLib.GetFieldValueString(_currentRowMinorUpdate, "Version"));
-                    formMinor.labelVersions.Text = string.Format(Properties.Resources.VersionsFormat, _installedVersion, version1);
+                    Version minorVersion = new Version(Global_FunLib.GetFieldValueString(_currentRowMinorUpdate, "Version"));
+                    formMinor.labelVersions.Text = string.Format(Properties.Resources.VersionsFormat, _installedVersion, minorVersion);
                 }
                 catch
                 {
@@ -1192,7 +1191,7 @@ namespace C_QuasaRoPublic
                                 C_Functions.SetUserValue("BlockedVersion", versionOfUpdate);
                             }
 
-                            C_Functions.SetUserValue("UpdateTime", DateTime.Now.AddMilliseconds((double)interval).ToString("yyyyMMddHHmmss"));
+                            C_Functions.SetUserValue("UpdateTime", DateTime.Now.AddMilliseconds(interval).ToString("yyyyMMddHHmmss"));
                             timerCheckUpdate.Enabled = true;
                         }
                         catch { }

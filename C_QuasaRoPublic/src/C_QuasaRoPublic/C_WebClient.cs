@@ -124,7 +124,7 @@ namespace C_QuasaRoPublic
       {
         bool isHidden = (File.GetAttributes(fi.FullName) & FileAttributes.Hidden) == FileAttributes.Hidden;
 
-        if (!(!isHidden & fi.Extension != fileExtension)) return;
+        if (isHidden || fi.Extension == fileExtension) return;
         using (FileStream outFile = File.Create(Path.Combine(string.IsNullOrEmpty(outputFolder) ? fi.DirectoryName : outputFolder, fi.Name + fileExtension)))
         {
           using (var Compress = new System.IO.Compression.GZipStream(outFile, System.IO.Compression.CompressionMode.Compress))
