@@ -419,7 +419,7 @@ public class C_Exception : Form
 
 	private void FormException_KeyDown(object sender, KeyEventArgs e)
 	{
-		if (e.Control && e.KeyValue == 83)
+		if (e.Control && e.KeyValue == (int)Keys.S)
 		{
 			textBoxDetails.Text = _exception.ToString();
 			checkBoxShowDetails.Checked = true;

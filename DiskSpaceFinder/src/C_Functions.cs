@@ -208,8 +208,7 @@ public class C_Functions
       RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
       try
       {
-        string[] ss = key.GetValueNames();
-        foreach (string s in ss) 
+        foreach (string s in key.GetValueNames()) 
           if (s.ToLower().Contains(appName.ToLower()))
             if (key.GetValue(appName)!=null) key.DeleteValue(appName);
       }
@@ -460,8 +459,7 @@ public class C_Functions
     if (string.IsNullOrEmpty(value))
       value = defaultValue.ToString();
 
-    object obj = Enum.Parse(enumType, value, true);
-    return obj;
+    return Enum.Parse(enumType, value, true);
   }
 
   #endregion //FieldValueEnum

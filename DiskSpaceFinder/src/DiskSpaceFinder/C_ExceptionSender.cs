@@ -117,8 +117,7 @@ namespace DiskSpaceFinder
             string[] items = counterValue.Split(new char[] { ',' });
             if (items.Length >= 2)
             {
-              string s1 = items[0];
-              if (DateTime.TryParseExact(s1, "yyMMdd", null, System.Globalization.DateTimeStyles.None, out _lastDate))
+              if (DateTime.TryParseExact(items[0], "yyMMdd", null, System.Globalization.DateTimeStyles.None, out _lastDate))
               {
                 if (_lastDate.Date == DateTime.Now.Date)
                 {
