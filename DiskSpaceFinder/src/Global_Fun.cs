@@ -374,15 +374,15 @@ public static class Global_Fun
         if (sourceHtml != null)
         {
             int index = 0;
-            int index1 = sourceHtml.IndexOf("src", index, StringComparison.InvariantCultureIgnoreCase);
-            while (index1 >= 0)
+            int srcIndex = sourceHtml.IndexOf("src", index, StringComparison.InvariantCultureIgnoreCase);
+            while (srcIndex >= 0)
             {
                 bool findEqualignChar = false;
                 bool findValidChar = false;
                 //
                 // hledání pokračuje za nalezeným "src", i když jím text končí
-                index = index1 + 3;
-                for (int i = index1 + 3; i < sourceHtml.Length; ++i)
+                index = srcIndex + 3;
+                for (int i = srcIndex + 3; i < sourceHtml.Length; ++i)
                 {
                     switch (sourceHtml[i])
                     {
@@ -411,10 +411,10 @@ public static class Global_Fun
                 }
                 if (findEqualignChar)
                 {
-                    sourceHtml = sourceHtml.Remove(index1, 3);
-                    sourceHtml = sourceHtml.Insert(index1, "_src_");
+                    sourceHtml = sourceHtml.Remove(srcIndex, 3);
+                    sourceHtml = sourceHtml.Insert(srcIndex, "_src_");
                 }
-                index1 = sourceHtml.IndexOf("src", index, StringComparison.InvariantCultureIgnoreCase);
+                srcIndex = sourceHtml.IndexOf("src", index, StringComparison.InvariantCultureIgnoreCase);
             }
         }
         return sourceHtml;

@@ -376,15 +376,15 @@ public static class Global_Fun_Web
         if (sourceHtml != null)
         {
             int index = 0;
-            int index1 = sourceHtml.IndexOf("src", index, StringComparison.InvariantCultureIgnoreCase);
-            while (index1 >= 0)
+            int srcIndex = sourceHtml.IndexOf("src", index, StringComparison.InvariantCultureIgnoreCase);
+            while (srcIndex >= 0)
             {
                 bool findEqualignChar = false;
                 bool findValidChar = false;
                 //
                 // hledání pokračuje za nalezeným "src", i když jím text končí
-                index = index1 + 3;
-                for (int i = index1 + 3; i < sourceHtml.Length; ++i)
+                index = srcIndex + 3;
+                for (int i = srcIndex + 3; i < sourceHtml.Length; ++i)
                 {
                     switch (sourceHtml[i])
                     {
@@ -413,10 +413,10 @@ public static class Global_Fun_Web
                 }
                 if (findEqualignChar)
                 {
-                    sourceHtml = sourceHtml.Remove(index1, 3);
-                    sourceHtml = sourceHtml.Insert(index1, "_src_");
+                    sourceHtml = sourceHtml.Remove(srcIndex, 3);
+                    sourceHtml = sourceHtml.Insert(srcIndex, "_src_");
                 }
-                index1 = sourceHtml.IndexOf("src", index, StringComparison.InvariantCultureIgnoreCase);
+                srcIndex = sourceHtml.IndexOf("src", index, StringComparison.InvariantCultureIgnoreCase);
             }
         }
         return sourceHtml;

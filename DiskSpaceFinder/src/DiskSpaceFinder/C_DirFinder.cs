@@ -185,28 +185,28 @@ namespace DiskSpaceFinder
 
          switch (scanMode) {
             case ScanModeEnum.OnlyDataFolders:
-                    if (!IsValidFolder(path, Environment.SpecialFolder.System) &
-                        !IsValidFolder(path, Environment.SpecialFolder.ProgramFiles) &
-                        !IsValidFolder(path, Environment.SpecialFolder.Programs) &
-                        !IsValidFolder(path, Environment.SpecialFolder.CommonProgramFiles) &
-                        !IsValidFolder(path, Environment.SpecialFolder.StartMenu) &
-                        !IsValidFolder(path, Environment.SpecialFolder.Favorites) &
-                        !IsValidFolder(path, Environment.SpecialFolder.Desktop) &
-                        !IsValidFolder(path, Environment.SpecialFolder.DesktopDirectory)
+                    if (!IsInSpecialFolder(path, Environment.SpecialFolder.System) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.ProgramFiles) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.Programs) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.CommonProgramFiles) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.StartMenu) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.Favorites) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.Desktop) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.DesktopDirectory)
                         )
                         allowed = true;
                   break;
             case ScanModeEnum.NoSystemNoProgramsFolders:
-                    if (!IsValidFolder(path, Environment.SpecialFolder.System) &
-                        !IsValidFolder(path, Environment.SpecialFolder.ProgramFiles) &
-                        !IsValidFolder(path, Environment.SpecialFolder.Programs) &
-                        !IsValidFolder(path, Environment.SpecialFolder.CommonProgramFiles)
+                    if (!IsInSpecialFolder(path, Environment.SpecialFolder.System) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.ProgramFiles) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.Programs) &
+                        !IsInSpecialFolder(path, Environment.SpecialFolder.CommonProgramFiles)
                        )
                         allowed = true;
                break;
 
             case ScanModeEnum.NoSystemFolder:
-                    if (!IsValidFolder(path, Environment.SpecialFolder.System))
+                    if (!IsInSpecialFolder(path, Environment.SpecialFolder.System))
                         allowed = true;
                     break;
 
@@ -224,10 +224,10 @@ namespace DiskSpaceFinder
       /// C:\Windows\System32\drivers matches. A special folder path that is null or shorter than
       /// four characters, such as a drive root like C:\, never matches.
       /// </summary>
-      private static bool IsValidFolder(string path, Environment.SpecialFolder specialFolder) {
-          string sys = Environment.GetFolderPath(specialFolder);
-            if (sys != null && sys.Length >= 4)
-                return (path.StartsWith(sys, StringComparison.CurrentCultureIgnoreCase));
+      private static bool IsInSpecialFolder(string path, Environment.SpecialFolder specialFolder) {
+          string folderPath = Environment.GetFolderPath(specialFolder);
+            if (folderPath != null && folderPath.Length >= 4)
+                return (path.StartsWith(folderPath, StringComparison.CurrentCultureIgnoreCase));
             else
                 return false;
       }

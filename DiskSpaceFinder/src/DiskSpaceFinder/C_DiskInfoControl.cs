@@ -206,7 +206,7 @@ namespace DiskSpaceFinder
 
 
 
-        private void ShowFolders(C_DirInfo _rootInfo)
+        private void ShowFolders(C_DirInfo folder)
         {
             if (_cancel) return;
             try
@@ -219,9 +219,9 @@ namespace DiskSpaceFinder
                 tabFolders.Columns.Add("Files", typeof(Int64));
                 tabFolders.Columns.Add("Date", typeof(DateTime));
 
-                if (_rootInfo != null)
+                if (folder != null)
                 {
-                    foreach (C_DirInfo subDir in _rootInfo.SubDir.Values)
+                    foreach (C_DirInfo subDir in folder.SubDir.Values)
                     {
 
                         labelScaned.Text = string.Format(_showFolderFormat, subDir.Name, subDir.Size, subDir.Size, subDir.Date);
@@ -231,7 +231,7 @@ namespace DiskSpaceFinder
                     }
 
 
-                    DataRow rootDirRow = CreateDirRow(_rootInfo, tabFolders);
+                    DataRow rootDirRow = CreateDirRow(folder, tabFolders);
 
                     rootDirRow["name"] = ".";
                     tabFolders.Rows.Add(rootDirRow);
@@ -280,7 +280,7 @@ namespace DiskSpaceFinder
             return subDirRow;
         }
 
-        private void ShowFileTypes(C_DirInfo _rootInfo)
+        private void ShowFileTypes(C_DirInfo folder)
         {
             try
             {
@@ -290,10 +290,10 @@ namespace DiskSpaceFinder
                 tab.Columns.Add("Name");
                 tab.Columns.Add("Size", typeof(Int64));
                 tab.Columns.Add("Files", typeof(Int64));
-                if (_rootInfo != null)
-                    foreach (C_FileTypeInfo extInfo in _rootInfo.FileTypes.Values)
+                if (folder != null)
+                    foreach (C_FileTypeInfo extInfo in folder.FileTypes.Values)
                     {
-                        labelScaned.Text = string.Format(_showExtensionFormat, extInfo.FileExtension, extInfo.FilesCount, extInfo.Size * 100 / Math.Max(_rootInfo.Size, 1), extInfo.Size);
+                        labelScaned.Text = string.Format(_showExtensionFormat, extInfo.FileExtension, extInfo.FilesCount, extInfo.Size * 100 / Math.Max(folder.Size, 1), extInfo.Size);
 
                         DataRow row = tab.NewRow();
                         row["Name"] = extInfo.FileExtension;
@@ -356,44 +356,44 @@ namespace DiskSpaceFinder
 
         #region private methods
 
-        private C_DirInfo FindFolder(string parentPath, C_DirInfo _rootInfo, string searchPath)
+        private C_DirInfo FindFolder(string parentPath, C_DirInfo rootInfo, string searchPath)
         {
 
             C_DirInfo dirInfo = null;
 
-            string name1 = _rootInfo.Name;
+            string name = rootInfo.Name;
             if (!string.IsNullOrEmpty(parentPath))
-                name1 = parentPath;
+                name = parentPath;
 
-            if (searchPath == _rootInfo.Name)
-                return (_rootInfo);
+            if (searchPath == rootInfo.Name)
+                return (rootInfo);
 
 
             string[] parts = searchPath.TrimStart(Path.DirectorySeparatorChar).Split(Path.DirectorySeparatorChar);
-            bool lastIndex = false;
-            C_DirInfo folder1 = _rootInfo;
-            string[] rootParts = _rootInfo.FullPath.Split(new char[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
-            int partIndex1 = rootParts.Length;
+            bool found = false;
+            C_DirInfo folder = rootInfo;
+            string[] rootParts = rootInfo.FullPath.Split(new char[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
+            int partIndex = rootParts.Length;
 
-            while (partIndex1 < parts.Length)
+            while (partIndex < parts.Length)
             {
                 try
                 {
-                    folder1 = folder1.SubDir[parts[partIndex1]];
+                    folder = folder.SubDir[parts[partIndex]];
                 }
                 catch
                 {
                     return (null);
                 }
 
-                if (partIndex1 == parts.Length - 1)
-                    lastIndex = true;
+                if (partIndex == parts.Length - 1)
+                    found = true;
 
-                partIndex1++;
+                partIndex++;
             }
 
-            if (lastIndex)
-                dirInfo = folder1;
+            if (found)
+                dirInfo = folder;
 
 
 
@@ -514,8 +514,8 @@ namespace DiskSpaceFinder
         public List<FileInfo> GetFiles(string path, C_DirFinder.ScanModeEnum scanMode)
         {
             string searchPatern = Path.GetFileName(path);
-            string filePath1 = Path.GetDirectoryName(path);
-            return GetFiles(filePath1, searchPatern, scanMode);
+            string folderPath = Path.GetDirectoryName(path);
+            return GetFiles(folderPath, searchPatern, scanMode);
         }
 
         private List<FileInfo> GetFiles(string path, string searchPatern, C_DirFinder.ScanModeEnum scanMode)
@@ -537,7 +537,7 @@ namespace DiskSpaceFinder
         {
             try
             {
-                FileInfo[] files1 = null;
+                FileInfo[] dirFiles = null;
 
                 try
                 {
@@ -549,13 +549,13 @@ namespace DiskSpaceFinder
                     if (this.backgroundWorkerFiles.CancellationPending)
                         return;
                     //files
-                    files1 = Path.DirectorySeparatorChar == '\\' ? dirInfo.GetFiles(searchPatern) : Array.FindAll(dirInfo.GetFiles(), f => IsMaskMatch(f.Name, searchPatern));
-                    C_FilesInfo info = new C_FilesInfo(dirInfo.FullName, files1.Length, 0);
+                    dirFiles = Path.DirectorySeparatorChar == '\\' ? dirInfo.GetFiles(searchPatern) : Array.FindAll(dirInfo.GetFiles(), f => IsMaskMatch(f.Name, searchPatern));
+                    C_FilesInfo info = new C_FilesInfo(dirInfo.FullName, dirFiles.Length, 0);
                     this.backgroundWorkerFiles.ReportProgress((int)info.Percent, info);
 
 
 
-                    files.AddRange(files1);
+                    files.AddRange(dirFiles);
                 }
                 catch
                 {
@@ -1489,7 +1489,7 @@ namespace DiskSpaceFinder
             this._findObject = SaveGridPosition(dataGridViewFolders, e, "ColumnFolderName");
         }
 
-        private object SaveGridPosition(DataGridView dataGridViewFiles, DataGridViewCellEventArgs e, string columnName)
+        private object SaveGridPosition(DataGridView dataGridView, DataGridViewCellEventArgs e, string columnName)
         {
             object objFindPath = null;
 
@@ -1497,9 +1497,9 @@ namespace DiskSpaceFinder
             {
                 if (e.RowIndex == -1)
                 {
-                    if (dataGridViewFiles.CurrentRow != null)
+                    if (dataGridView.CurrentRow != null)
                     {
-                        objFindPath = dataGridViewFiles.CurrentRow.Cells[columnName].Value;
+                        objFindPath = dataGridView.CurrentRow.Cells[columnName].Value;
                     }
                 }
             }
@@ -1543,8 +1543,8 @@ namespace DiskSpaceFinder
                         return;
                     }
                 }
-                DataRowView filePath = this.bindingSourceFiles.Current as DataRowView;
-                string path = Global_Fun.GetFieldValueString(filePath, "Folder");
+                DataRowView fileRow = this.bindingSourceFiles.Current as DataRowView;
+                string path = Global_Fun.GetFieldValueString(fileRow, "Folder");
                 System.Diagnostics.Process.Start(path);
             }
             catch
@@ -1565,8 +1565,8 @@ namespace DiskSpaceFinder
                         return;
                     }
                 }
-                DataRowView filePath = this.bindingSourceFiles.Current as DataRowView;
-                string path = Global_Fun.GetFieldValueString(filePath, "Folder") + Path.DirectorySeparatorChar + Global_Fun.GetFieldValueString(filePath, "Name");
+                DataRowView fileRow = this.bindingSourceFiles.Current as DataRowView;
+                string path = Global_Fun.GetFieldValueString(fileRow, "Folder") + Path.DirectorySeparatorChar + Global_Fun.GetFieldValueString(fileRow, "Name");
                 System.Diagnostics.Process.Start(path);
             }
             catch

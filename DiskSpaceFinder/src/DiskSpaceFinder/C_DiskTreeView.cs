@@ -132,9 +132,9 @@ namespace DiskSpaceFinder
 
                     foreach (DirectoryInfo item in di)
                     {
-                        TreeNode node1 = new TreeNode(item.Name, 0, 0);
-                        node1.Tag = item;
-                        node.Nodes.Add(node1);
+                        TreeNode childNode = new TreeNode(item.Name, 0, 0);
+                        childNode.Tag = item;
+                        node.Nodes.Add(childNode);
 
                         // Each child gets its own subfolders one level ahead, so the tree shows an
                         // expand sign only on folders that have any. A child whose subfolders
@@ -151,7 +151,7 @@ namespace DiskSpaceFinder
                             {
                                 TreeNode tn = new TreeNode(subDir.Name, 0, 0);
                                 tn.Tag = subDir;
-                                node1.Nodes.Add(tn);
+                                childNode.Nodes.Add(tn);
                             }
                         }
                         catch { }
@@ -225,21 +225,20 @@ namespace DiskSpaceFinder
                         {
                             if (node != null)
                             {
-                                foreach (TreeNode node1 in node.Nodes)
+                                foreach (TreeNode childNode in node.Nodes)
                                 {																			
                                     // FullPath joins node texts with the tree's directory
                                     // separator, so a child matches when it equals the rebuilt
                                     // path. If no child matches, node stays at the parent.
-                                    if (node1.FullPath == str)
+                                    if (childNode.FullPath == str)
                                     {
-                                        node = node1;
+                                        node = childNode;
                                         if (OnSelectDir != null)
                                         {
                                             // Subscribers are told with the action Expand before
                                             // the node is selected. The selection itself then
                                             // raises AfterSelect, and OnSelectDir again.
-                                            TreeViewEventArgs treeViewEventArg = new TreeViewEventArgs(node, TreeViewAction.Expand);
-                                            OnSelectDir(this, treeViewEventArg);
+                                            OnSelectDir(this, new TreeViewEventArgs(node, TreeViewAction.Expand));
                                         }
                                         SelectedNode = node;
                                         break;

@@ -233,11 +233,11 @@ namespace DiskSpaceFinder
     /// </summary>
     private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-      BackgroundWorker backgroundWorker = sender as BackgroundWorker;
+      BackgroundWorker worker = sender as BackgroundWorker;
 
       // Only a worker that has not been asked to cancel selects its page and restarts with a
       // waiting path.
-      if (!e.Cancelled && !backgroundWorker.CancellationPending)
+      if (!e.Cancelled && !worker.CancellationPending)
       {
         if (_fileToShow != null)
         {

@@ -77,7 +77,7 @@ namespace DiskSpaceFinder
 
         private void InitializeComponent()
         {
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(FormConfirm));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FormConfirm));
             this.buttonYes = new Button();
             this.buttonNo = new Button();
             this.checkBoxAll = new CheckBox();
@@ -89,35 +89,35 @@ namespace DiskSpaceFinder
             this.buttonCancel = new Button();
             this.panelCopy.SuspendLayout();
             base.SuspendLayout();
-            manager.ApplyResources(this.buttonYes, "buttonYes");
+            resources.ApplyResources(this.buttonYes, "buttonYes");
             this.buttonYes.DialogResult = DialogResult.Yes;
             this.buttonYes.Name = "buttonYes";
             this.buttonYes.UseVisualStyleBackColor = true;
-            manager.ApplyResources(this.buttonNo, "buttonNo");
+            resources.ApplyResources(this.buttonNo, "buttonNo");
             this.buttonNo.DialogResult = DialogResult.No;
             this.buttonNo.Name = "buttonNo";
             this.buttonNo.UseVisualStyleBackColor = true;
-            manager.ApplyResources(this.checkBoxAll, "checkBoxAll");
+            resources.ApplyResources(this.checkBoxAll, "checkBoxAll");
             this.checkBoxAll.Name = "checkBoxAll";
             this.checkBoxAll.UseVisualStyleBackColor = true;
-            manager.ApplyResources(this.labelTitle, "labelTitle");
+            resources.ApplyResources(this.labelTitle, "labelTitle");
             this.labelTitle.ForeColor = SystemColors.ActiveCaption;
             this.labelTitle.Name = "labelTitle";
-            manager.ApplyResources(this.labelText, "labelText");
+            resources.ApplyResources(this.labelText, "labelText");
             this.labelText.Name = "labelText";
-            manager.ApplyResources(this.panelCopy, "panelCopy");
+            resources.ApplyResources(this.panelCopy, "panelCopy");
             this.panelCopy.Controls.Add(this.labelToFolder);
             this.panelCopy.Controls.Add(this.labelCopy);
             this.panelCopy.Name = "panelCopy";
-            manager.ApplyResources(this.labelToFolder, "labelToFolder");
+            resources.ApplyResources(this.labelToFolder, "labelToFolder");
             this.labelToFolder.Name = "labelToFolder";
-            manager.ApplyResources(this.labelCopy, "labelCopy");
+            resources.ApplyResources(this.labelCopy, "labelCopy");
             this.labelCopy.Name = "labelCopy";
-            manager.ApplyResources(this.buttonCancel, "buttonCancel");
+            resources.ApplyResources(this.buttonCancel, "buttonCancel");
             this.buttonCancel.DialogResult = DialogResult.Cancel;
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.UseVisualStyleBackColor = true;
-            manager.ApplyResources(this, "$this");
+            resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.buttonCancel);
             base.Controls.Add(this.panelCopy);

@@ -109,7 +109,7 @@ namespace DiskSpaceFinder
                 if (s == Environment.SpecialFolder.MyComputer)
                     continue;
 
-                string value = Environment.GetFolderPath((Environment.SpecialFolder)o);
+                string value = Environment.GetFolderPath(s);
 
                 if (!C_DirFinder.IsAllowedFolder(c_DiskInfoControl1.ScanMode, value))
                     continue;
@@ -464,10 +464,10 @@ namespace DiskSpaceFinder
         {
 
             DriveInfo driveInfo = null;
-            DriveInfo driverInfo0 = comboBoxDisk.SelectedItem as DriveInfo;
-            if (driverInfo0 != null)
+            DriveInfo selectedDrive = comboBoxDisk.SelectedItem as DriveInfo;
+            if (selectedDrive != null)
             {
-                driveInfo = new DriveInfo(driverInfo0.RootDirectory.ToString());
+                driveInfo = new DriveInfo(selectedDrive.RootDirectory.ToString());
                 ShowDriveInfo(driveInfo);
             }
 
@@ -616,9 +616,9 @@ namespace DiskSpaceFinder
 
         private void buttonAbout_Click(object sender, EventArgs e)
         {
-            FormMainSettings formAbout = new FormMainSettings();
+            FormMainSettings formSettings = new FormMainSettings();
 
-            formAbout.Show();
+            formSettings.Show();
         }
 
         private void c_DiskInfoControl1_OnCommandCounter(object sender, C_DiskInfoControl.C_BeforeCommand e)

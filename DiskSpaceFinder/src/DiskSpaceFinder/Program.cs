@@ -55,10 +55,10 @@ namespace DiskSpaceFinder
                     user_language = "auto";
                 if (user_language != "auto")
                 {
-                    CultureInfo valsetCulture = CultureInfo.GetCultureInfo(user_language);
-                    Application.CurrentCulture = valsetCulture;
-                    Thread.CurrentThread.CurrentCulture = valsetCulture;
-                    Thread.CurrentThread.CurrentUICulture = valsetCulture;
+                    CultureInfo userCulture = CultureInfo.GetCultureInfo(user_language);
+                    Application.CurrentCulture = userCulture;
+                    Thread.CurrentThread.CurrentCulture = userCulture;
+                    Thread.CurrentThread.CurrentUICulture = userCulture;
                 }
             }
             catch
