@@ -41,7 +41,7 @@ namespace DiskSpaceFinder.Tests
                 Process program = Ui.StartProgram();
                 try
                 {
-                    Assert.Contains("X=130\nY=70\n", Ui.Xdotool("search --sync --onlyvisible --name \"^Disk Space Finder$\" getwindowgeometry --shell"));
+                    Assert.Contains("X=130\nY=70\n", Ui.Xdotool("getwindowgeometry --shell " + Ui.WaitForWindow("^Disk Space Finder$")));
                 }
                 finally
                 {
@@ -66,11 +66,17 @@ namespace DiskSpaceFinder.Tests
             Process program = Ui.StartProgram();
             try
             {
-                string main = Ui.Xdotool("search --sync --onlyvisible --name \"^Disk Space Finder$\"").Split('\n')[0];
+                string main = Ui.WaitForWindow("^Disk Space Finder$");
                 Ui.Xdotool("mousemove --window " + main + " 947 19 click 1");
-                string window = Ui.Xdotool("search --sync --onlyvisible --name \"^Settings$\"").Split('\n')[0];
+                string window = Ui.WaitForWindow("^Settings$");
                 // The running language is Slovak: pick English, refuse the restart, then pick Slovak again.
-                Ui.Xdotool("sleep 1 mousemove --window " + window + " 178 65 click 1 sleep 0.5 key Up");
+                // A pick that comes before the window takes input is lost, so it is tried again.
+                for (int attempt = 0; attempt < 3; attempt++)
+                {
+                    Ui.Xdotool("sleep 1 mousemove --window " + window + " 178 65 click 1 sleep 0.5 key Up");
+                    if (Ui.Xdotool("sleep 3 search --onlyvisible --name \"Confirmation$\"") != "")
+                        break;
+                }
                 Ui.Xdotool("search --sync --onlyvisible --name \"Confirmation$\" sleep 0.5 key Escape");
                 Ui.Xdotool("mousemove --window " + window + " 178 65 click 1 sleep 0.5 key Down sleep 1");
                 Ui.CloseWindow(long.Parse(main));

@@ -86,6 +86,19 @@ namespace DiskSpaceFinder.Tests
             return output.Result;
         }
 
+        /// <summary>
+        /// Waits for a visible window whose name matches and returns its id. A waiting search dies
+        /// on an X error, printing nothing, when a window it reads closes meanwhile; it is run again.
+        /// </summary>
+        public static string WaitForWindow(string name, int seconds = 60)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            string window;
+            while ((window = Xdotool("search --sync --onlyvisible --name \"" + name + "\"", seconds).Split('\n')[0]) == "")
+                Assert.True(watch.Elapsed.TotalSeconds < seconds, "no window " + name);
+            return window;
+        }
+
         [StructLayout(LayoutKind.Sequential, Size = 192)]
         private struct XClientMessageEvent
         {

@@ -124,7 +124,7 @@ namespace DiskSpaceFinder.Tests
                 Process program = Ui.StartProgram(site.Proxy);
                 try
                 {
-                    string window = Ui.Xdotool("search --sync --onlyvisible --name \"^Disk Space Finder$\"").Split('\n')[0];
+                    string window = Ui.WaitForWindow("^Disk Space Finder$");
                     Thread.Sleep(5000);
                     Assert.Equal("", Ui.Xdotool("search --onlyvisible --name \"^Program update$\""));
                     Ui.CloseWindow(long.Parse(window));
