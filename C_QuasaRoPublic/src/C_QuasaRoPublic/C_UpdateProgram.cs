@@ -1046,11 +1046,7 @@ namespace C_QuasaRoPublic
                         qs["ver"] = _installedVersion.ToString();
                         qs["ws"] = _wordSize;
                         uri.Query = qs.ToString();
-                        // The link comes from the update list: only a web address is opened.
-                        if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
-                        {
-                            Process.Start(uri.ToString());
-                        }
+                        Global_FunLib.OpenWebAddress(uri.ToString());
                     }
                     catch (Exception ex)
                     {

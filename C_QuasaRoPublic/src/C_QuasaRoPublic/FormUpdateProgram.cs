@@ -67,10 +67,7 @@ namespace C_QuasaRoPublic
         {
             try
             {
-                // The link comes from the update list: only a web address is opened.
-                Uri uri;
-                if (Uri.TryCreate(MoreInfoUrl, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
-                    System.Diagnostics.Process.Start(MoreInfoUrl);
+                Global_FunLib.OpenWebAddress(MoreInfoUrl);
             }
             catch (Exception ex)
             {

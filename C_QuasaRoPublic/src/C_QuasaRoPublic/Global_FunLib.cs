@@ -29,5 +29,15 @@ namespace C_QuasaRoPublic
         {
             return Regex.Replace(text, Regex.Escape(oldValue), newValue.Replace("$", "$$"), options);
         }
+
+        /// <summary>
+        /// Opens a link that comes from the update list, but only a web (http or https) address.
+        /// </summary>
+        public static void OpenWebAddress(string url)
+        {
+            Uri uri;
+            if (Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+                System.Diagnostics.Process.Start(url);
+        }
     }
 }
