@@ -196,9 +196,10 @@ namespace EasyEmailClient
         // after the shown pages with a lower index, so hiding B and showing it again puts it back
         // at 1, and with A hidden too, at 0. Inserting raises OnControlAdded, which marks the page
         // visible again.
+        int orderIndex = ((C_TabPage)_pageControls[tabPage]).OrderIndex;
         int index = 0;
         foreach (C_TabPage page in _pageControls.Values)
-          if (page.Visible && page.OrderIndex < ((C_TabPage)_pageControls[tabPage]).OrderIndex) index++;
+          if (page.Visible && page.OrderIndex < orderIndex) index++;
         TabPages.Insert(index, tabPage);
       }
     }
