@@ -52,11 +52,7 @@ namespace DiskSpaceFinder.Tests
             {
                 Assert.True(sender.Send(new InvalidOperationException("report me")));
                 Stopwatch watch = Stopwatch.StartNew();
-                while (watch.Elapsed.TotalSeconds < 3)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                Ui.PumpUntil(() => watch.Elapsed.TotalSeconds >= 3);
 
                 Assert.InRange(connections, 1, 2);
                 Assert.False(sender.IsEmpty);
